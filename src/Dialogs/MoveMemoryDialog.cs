@@ -1,0 +1,541 @@
+namespace Tiny8051.Dialogs
+{
+    using System;
+    using System.ComponentModel;
+    using System.Drawing;
+    using System.Drawing.Drawing2D;
+    using System.Windows.Forms;
+    using Tiny8051.Mcu8051;
+
+    /// <summary>
+    /// Modal dialog that copies m_size bytes from m_src_memory at m_src_address to m_dest_memory at
+    /// m_dest_address; addresses and size are typed in hex.
+    /// </summary>
+    public class MoveMemoryDialog : Form
+    {
+        private MemoryIndexer m_dest_memory;
+        private int m_dest_address;
+        private int m_size;
+        private MemoryIndexer m_src_memory;
+        private int m_src_address;
+        private Mcu8051 m_mcu;
+        private IContainer components;
+        private DisplayBar Bar_Src;
+        private Button Btn_Ok;
+        private Button Btn_Cancel;
+        private Label label2;
+        private Label label1;
+        private ComboBox Cmb_Dest;
+        private ComboBox Cmb_Src;
+        private DisplayBar Bar_Dest;
+        private Label label5;
+        private Label label4;
+        private TextBox Edt_Size;
+        private TextBox Edt_DestAddr;
+        private TextBox Edt_SrcAddr;
+
+        public MoveMemoryDialog(Mcu8051 mcu)
+        {
+            this.InitializeComponent();
+            this.m_mcu = mcu;
+            this.m_src_address = 0;
+            this.m_dest_address = 0;
+            this.m_size = 0;
+            // Setting SelectedIndex raises SelectedIndexChanged, which assigns m_src_memory;
+            // UpdateUI divides by both memories' Size, so both combos must be set before it runs.
+            Cmb_Src.SelectedIndex = 0;
+            Cmb_Dest.SelectedIndex = 0;
+            this.UpdateUI();
+        }
+
+        private void OnClickOk(object sender, EventArgs e)
+        {
+            this.DialogResult = DialogResult.OK;
+            // Ranges may run past the end because the validators clamp only the start address,
+            // never start plus size.
+            if (((this.m_src_address + this.m_size) > this.m_src_memory.Size) ||
+                ((this.m_dest_address + this.m_size) > this.m_dest_memory.Size))
+            {
+                // Yes copies only the part that fits, No keeps the dialog open for editing, Cancel
+                // closes it with DialogResult already set to OK.
+                DialogResult c = MessageBox.Show(
+                    "Out of range! Ignore invalid regions?",
+                    "Move Memory", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
+                if (c == DialogResult.Cancel)
+                {
+                    this.Close();
+                    return;
+                }
+                if (c == DialogResult.No)
+                {
+                    return;
+                }
+            }
+            // Count is clipped to whichever range ends first, e.g. source Size 0x100, address
+            // 0xF0, size 0x20 gives 0x10 bytes.
+            int num = Math.Min(
+                (this.m_src_address + this.m_size) >= this.m_src_memory.Size ? (this.m_src_memory.Size - this.m_src_address) : this.m_size,
+                (this.m_dest_address + this.m_size) >= this.m_dest_memory.Size ? (this.m_dest_memory.Size - this.m_dest_address) : this.m_size);
+            // Copies upward one byte at a time, so when source and destination are the same memory
+            // and the destination starts inside the source range, bytes already written are read
+            // again.
+            for (int i = 0; i < num; i++)
+            {
+                this.m_dest_memory[this.m_dest_address + i] =
+                this.m_src_memory[this.m_src_address + i];
+            }
+            this.Close();
+        }
+
+        private void OnClickCancel(object sender, EventArgs e)
+        {
+            this.DialogResult = DialogResult.Cancel;
+            this.Close();
+        }
+
+        /// <summary>
+        /// Rewrites the edit boxes from the stored values, so text that failed to parse reverts to
+        /// the last good value.
+        /// </summary>
+        private void UpdateUI()
+        {
+            this.Edt_SrcAddr.Text = this.m_src_address.ToString("X");
+            this.Edt_DestAddr.Text = this.m_dest_address.ToString("X");
+            this.Edt_Size.Text = this.m_size.ToString("X");
+
+            this.Bar_Src.Start =
+                ((float)this.m_src_address) / this.m_src_memory.Size;
+            // End is Start plus the size fraction and is left unclamped so a value above 1 tells
+            // the bar the range overflows.
+            this.Bar_Src.End =
+                this.Bar_Src.Start +
+                ((float)this.m_size) / this.m_src_memory.Size;
+
+            this.Bar_Dest.Start =
+                ((float)this.m_dest_address) / this.m_dest_memory.Size;
+            this.Bar_Dest.End =
+                this.Bar_Dest.Start +
+                ((float)this.m_size) / this.m_dest_memory.Size;
+
+            this.Bar_Src.Invalidate();
+            this.Bar_Dest.Invalidate();
+        }
+
+        /// <summary>
+        /// Keeps each address below its memory's Size after the memory changes; the size is not
+        /// adjusted.
+        /// </summary>
+        private void AdjustRanges()
+        {
+            if (this.m_src_memory != null && this.m_src_address >= this.m_src_memory.Size)
+            {
+                this.m_src_address = this.m_src_memory.Size - 1;
+            }
+            if (this.m_dest_memory != null && this.m_dest_address >= this.m_dest_memory.Size)
+            {
+                this.m_dest_address = this.m_dest_memory.Size - 1;
+            }
+
+            // The first combo selection fires before the other memory is set, so the redraw waits
+            // until both exist.
+            if (this.m_src_memory != null && this.m_dest_memory != null)
+            {
+                this.UpdateUI();
+            }
+        }
+
+        private void OnSelectSrcMemory(object sender, EventArgs e)
+        {
+            switch (Cmb_Src.SelectedIndex)
+            {
+                // Indices follow the combo item order: program, internal data, external data.
+                case 0: this.m_src_memory = m_mcu.Code; break;
+                case 1: this.m_src_memory = m_mcu.IData; break;
+                case 2: this.m_src_memory = m_mcu.XData; break;
+            }
+            this.AdjustRanges();
+        }
+
+        private void OnSelectDestMemory(object sender, EventArgs e)
+        {
+            switch (Cmb_Dest.SelectedIndex)
+            {
+                case 0: this.m_dest_memory = m_mcu.Code; break;
+                case 1: this.m_dest_memory = m_mcu.IData; break;
+                case 2: this.m_dest_memory = m_mcu.XData; break;
+            }
+            this.AdjustRanges();
+        }
+
+        private void OnValidateSrcAddress(object sender, CancelEventArgs e)
+        {
+            try
+            {
+                // Parsed as base-16; Convert throws on empty text, non-hex characters or values
+                // above uint range, which lands in the catch.
+                uint num = Convert.ToUInt32(this.Edt_SrcAddr.Text, 16);
+                if (num >= this.m_src_memory.Size)
+                {
+                    num = (uint)(this.m_src_memory.Size - 1);
+                }
+                // An address is clamped to the last byte rather than rejected, e.g. 0x1234 in a
+                // 0x100-byte memory becomes 0xFF.
+                this.m_src_address = (int)num;
+            }
+            catch
+            {
+                MessageBox.Show("Invalid source address!", "Move Memory", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+            this.UpdateUI();
+        }
+
+        private void OnValidateDestAddress(object sender, CancelEventArgs e)
+        {
+            try
+            {
+                uint num = Convert.ToUInt32(this.Edt_DestAddr.Text, 16);
+                if (num >= this.m_dest_memory.Size)
+                {
+                    num = (uint)(this.m_dest_memory.Size - 1);
+                }
+                this.m_dest_address = (int)num;
+            }
+            catch
+            {
+                MessageBox.Show("Invalid destination address!", "Move Memory", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+            this.UpdateUI();
+        }
+
+        /// <summary>
+        /// Size has no upper bound here; a value over int.MaxValue turns negative on the cast.
+        /// </summary>
+        private void OnValidateSize(object sender, CancelEventArgs e)
+        {
+            try
+            {
+                uint num = Convert.ToUInt32(this.Edt_Size.Text, 16);
+                this.m_size = (int)num;
+            }
+            catch
+            {
+                MessageBox.Show("Invalid size!", "Move Memory", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+            this.UpdateUI();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            ComponentResourceManager manager = new ComponentResourceManager(typeof(MoveMemoryDialog));
+            GroupBox box = new GroupBox();
+            this.label2 = new Label();
+            this.label1 = new Label();
+            this.Cmb_Dest = new ComboBox();
+            this.Cmb_Src = new ComboBox();
+            GroupBox box2 = new GroupBox();
+            this.label5 = new Label();
+            this.label4 = new Label();
+            Label label3 = new Label();
+            this.Edt_Size = new TextBox();
+            this.Edt_DestAddr = new TextBox();
+            this.Edt_SrcAddr = new TextBox();
+            this.Btn_Ok = new Button();
+            this.Btn_Cancel = new Button();
+            this.Bar_Dest = new DisplayBar();
+            this.Bar_Src = new DisplayBar();
+            box.SuspendLayout();
+            box2.SuspendLayout();
+            base.SuspendLayout();
+            box.Controls.Add(this.label2);
+            box.Controls.Add(this.label1);
+            box.Controls.Add(this.Cmb_Dest);
+            box.Controls.Add(this.Cmb_Src);
+            box.Location = new Point(12, 12);
+            box.Name = "groupBox1";
+            box.Size = new Size(0x126, 0x49);
+            box.TabIndex = 6;
+            box.TabStop = false;
+            box.Text = "Location";
+            this.label2.AutoSize = true;
+            this.label2.Location = new Point(6, 0x31);
+            this.label2.Name = "label2";
+            this.label2.Size = new Size(0x3f, 13);
+            this.label2.TabIndex = 3;
+            this.label2.Text = "Destrination";
+            this.label1.AutoSize = true;
+            this.label1.Location = new Point(6, 0x16);
+            this.label1.Name = "label1";
+            this.label1.Size = new Size(0x29, 13);
+            this.label1.TabIndex = 2;
+            this.label1.Text = "Source";
+            this.Cmb_Dest.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.Cmb_Dest.FormattingEnabled = true;
+            this.Cmb_Dest.Items.AddRange(new object[] { "Program Memory", "Internal Data Memory", "External Data Memory" });
+            this.Cmb_Dest.Location = new Point(0x4b, 0x2e);
+            this.Cmb_Dest.Name = "Cmb_Dest";
+            this.Cmb_Dest.Size = new Size(0xd5, 0x15);
+            this.Cmb_Dest.TabIndex = 1;
+            this.Cmb_Dest.SelectedIndexChanged += new EventHandler(this.OnSelectDestMemory);
+            this.Cmb_Dest.Click += new EventHandler(this.OnSelectDestMemory);
+            this.Cmb_Src.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.Cmb_Src.FormattingEnabled = true;
+            this.Cmb_Src.Items.AddRange(new object[] { "Program Memory", "Internal Data Memory", "External Data Memory" });
+            this.Cmb_Src.Location = new Point(0x4b, 0x13);
+            this.Cmb_Src.Name = "Cmb_Src";
+            this.Cmb_Src.Size = new Size(0xd5, 0x15);
+            this.Cmb_Src.TabIndex = 0;
+            this.Cmb_Src.SelectedIndexChanged += new EventHandler(this.OnSelectSrcMemory);
+            this.Cmb_Src.Click += new EventHandler(this.OnSelectSrcMemory);
+            box2.Controls.Add(this.label5);
+            box2.Controls.Add(this.label4);
+            box2.Controls.Add(label3);
+            box2.Controls.Add(this.Edt_Size);
+            box2.Controls.Add(this.Edt_DestAddr);
+            box2.Controls.Add(this.Edt_SrcAddr);
+            box2.Location = new Point(12, 0x5b);
+            box2.Name = "groupBox2";
+            box2.Size = new Size(0x126, 0x62);
+            box2.TabIndex = 8;
+            box2.TabStop = false;
+            box2.Text = "Range";
+            this.label5.AutoSize = true;
+            this.label5.Location = new Point(6, 0x4a);
+            this.label5.Name = "label5";
+            this.label5.Size = new Size(0x1b, 13);
+            this.label5.TabIndex = 5;
+            this.label5.Text = "Size";
+            this.label4.AutoSize = true;
+            this.label4.Location = new Point(6, 0x30);
+            this.label4.Name = "label4";
+            this.label4.Size = new Size(0x68, 13);
+            this.label4.TabIndex = 4;
+            this.label4.Text = "Destrination Address";
+            label3.AutoSize = true;
+            label3.Location = new Point(6, 0x16);
+            label3.Name = "label3";
+            label3.Size = new Size(0x52, 13);
+            label3.TabIndex = 3;
+            label3.Text = "Source Address";
+            this.Edt_Size.Location = new Point(0x74, 0x47);
+            this.Edt_Size.Name = "Edt_Size";
+            this.Edt_Size.Size = new Size(0xac, 20);
+            this.Edt_Size.TabIndex = 2;
+            this.Edt_Size.Validating += new CancelEventHandler(this.OnValidateSize);
+            this.Edt_DestAddr.Location = new Point(0x74, 0x2d);
+            this.Edt_DestAddr.Name = "Edt_DestAddr";
+            this.Edt_DestAddr.Size = new Size(0xac, 20);
+            this.Edt_DestAddr.TabIndex = 1;
+            this.Edt_DestAddr.Validating += new CancelEventHandler(this.OnValidateDestAddress);
+            this.Edt_SrcAddr.Location = new Point(0x74, 0x13);
+            this.Edt_SrcAddr.Name = "Edt_SrcAddr";
+            this.Edt_SrcAddr.Size = new Size(0xac, 20);
+            this.Edt_SrcAddr.TabIndex = 0;
+            this.Edt_SrcAddr.Validating += new CancelEventHandler(this.OnValidateSrcAddress);
+            this.Btn_Ok.Location = new Point(0x39, 0x101);
+            this.Btn_Ok.Name = "Btn_Ok";
+            this.Btn_Ok.Size = new Size(0x4b, 0x17);
+            this.Btn_Ok.TabIndex = 4;
+            this.Btn_Ok.Text = "OK";
+            this.Btn_Ok.UseVisualStyleBackColor = true;
+            this.Btn_Ok.Click += new EventHandler(this.OnClickOk);
+            this.Btn_Cancel.DialogResult = DialogResult.Cancel;
+            this.Btn_Cancel.Location = new Point(0xba, 0x101);
+            this.Btn_Cancel.Name = "Btn_Cancel";
+            this.Btn_Cancel.Size = new Size(0x4b, 0x17);
+            this.Btn_Cancel.TabIndex = 5;
+            this.Btn_Cancel.Text = "Cancel";
+            this.Btn_Cancel.UseVisualStyleBackColor = true;
+            this.Btn_Cancel.Click += new EventHandler(this.OnClickCancel);
+            this.Bar_Dest.End = 1f;
+            this.Bar_Dest.Location = new Point(12, 0xe2);
+            this.Bar_Dest.Name = "Bar_Dest";
+            this.Bar_Dest.Size = new Size(0x126, 0x19);
+            this.Bar_Dest.Start = 0f;
+            this.Bar_Dest.TabIndex = 7;
+            this.Bar_Src.End = 1f;
+            this.Bar_Src.Location = new Point(12, 0xc3);
+            this.Bar_Src.Name = "Bar_Src";
+            this.Bar_Src.Size = new Size(0x126, 0x19);
+            this.Bar_Src.Start = 0f;
+            this.Bar_Src.TabIndex = 3;
+            base.AcceptButton = this.Btn_Ok;
+            base.AutoScaleDimensions = new SizeF(6f, 13f);
+            base.AutoScaleMode = AutoScaleMode.Font;
+            base.CancelButton = this.Btn_Cancel;
+            base.ClientSize = new Size(0x13e, 0x11e);
+            base.Controls.Add(box2);
+            base.Controls.Add(this.Bar_Dest);
+            base.Controls.Add(box);
+            base.Controls.Add(this.Btn_Cancel);
+            base.Controls.Add(this.Btn_Ok);
+            base.Controls.Add(this.Bar_Src);
+            base.FormBorderStyle = FormBorderStyle.FixedDialog;
+            base.Icon = (Icon)manager.GetObject("$this.Icon");
+            base.MaximizeBox = false;
+            base.MinimizeBox = false;
+            base.Name = "MoveMemoryDialog";
+            base.ShowIcon = false;
+            base.ShowInTaskbar = false;
+            base.StartPosition = FormStartPosition.CenterParent;
+            this.Text = "Move Memory";
+            box.ResumeLayout(false);
+            box.PerformLayout();
+            box2.ResumeLayout(false);
+            box2.PerformLayout();
+            base.ResumeLayout(false);
+        }
+
+        /// <summary>
+        /// Draws a sunken track with a bar from Start to End as fractions of the track width,
+        /// tinted red when End exceeds 1.
+        /// </summary>
+        internal class DisplayBar : UserControl
+        {
+            private float m_start;
+            private float m_end = 1f;
+
+            public DisplayBar()
+            {
+                this.InitializeComponent();
+                this.SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
+                this.SetStyle(ControlStyles.ResizeRedraw, true);
+                this.SetStyle(ControlStyles.UserPaint, true);
+                this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
+                this.UpdateStyles();
+            }
+
+            /// <summary>
+            /// Linear blend per channel: weight 0 gives a, 1 gives b; alpha is dropped and restored
+            /// by the caller.
+            /// </summary>
+            private Color InterpolateColors(Color a, Color b, float weight)
+            {
+                return Color.FromArgb(
+                    (int)(a.R + weight * (b.R - a.R)),
+                    (int)(a.G + weight * (b.G - a.G)),
+                    (int)(a.B + weight * (b.B - a.B))
+                );
+            }
+
+            private void ShadedRect(Graphics g, Color color, Rectangle rect)
+            {
+                // Highlight and shadow edges are 25% toward white and black, keeping the source
+                // alpha.
+                Color white = Color.FromArgb(color.A, this.InterpolateColors(color, Color.White, 0.25f));
+                Color black = Color.FromArgb(color.A, this.InterpolateColors(color, Color.Black, 0.25f));
+                Color color4 = Color.FromArgb(color.A, (int)(color.R * 0.9), (int)(color.G * 0.9), (int)(color.B * 0.9));
+                Rectangle rect2;
+                rect2 = new Rectangle();
+                rect2.X = rect.X + 1;
+                rect2.Y = rect.Y + 1;
+                rect2.Width = rect.Width - 2;
+                rect2.Height = rect.Height - 2;
+                // Skips the fill when the rectangle is too small for an inner area.
+                if (rect2.Width > 0)
+                {
+                    LinearGradientBrush brush = new LinearGradientBrush(rect2, color, color4, LinearGradientMode.Horizontal);
+                    g.FillRectangle(brush, rect2);
+                }
+                Pen pen = new Pen(white);
+                Pen pen2 = new Pen(black);
+                g.DrawLine(pen, rect.X, rect.Y + (rect.Height - 1), rect.X, rect.Y);
+                g.DrawLine(pen, rect.X + (rect.Width - 1), rect.Y, rect.X, rect.Y);
+                g.DrawLine(pen2, rect.X + (rect.Width - 1), rect.Y + 1, rect.X + (rect.Width - 1), rect.Y + (rect.Height - 1));
+                g.DrawLine(pen2, rect.X + (rect.Width - 1), rect.Y + (rect.Height - 1), rect.X + 1, rect.Y + (rect.Height - 1));
+            }
+
+            private void InitializeComponent()
+            {
+                base.SuspendLayout();
+                this.AutoScaleDimensions = new SizeF(6f, 13f);
+                this.AutoScaleMode = AutoScaleMode.Inherit;
+                this.Name = "DisplayBar";
+                this.Size = new Size(0x1f1, 0xe0);
+                base.ResumeLayout(false);
+            }
+
+            protected override void OnPaint(PaintEventArgs e)
+            {
+                base.OnPaint(e);
+                Graphics g = e.Graphics;
+                Rectangle rect = new Rectangle(this.ClientRectangle.X, this.ClientRectangle.Y, this.ClientRectangle.Width - 1, this.ClientRectangle.Height - 1);
+                this.ShadedRect(g, SystemColors.ControlDark, rect);
+                int width = rect.Width - 4;
+                // Start scales by width-2 so a bar starting at 1 still leaves room for its minimum
+                // 4-pixel width.
+                int num2 = (int)(this.m_start * (width - 2));
+                int num3 = (int)(this.m_end * width);
+                Rectangle rect2;
+                rect2 = new Rectangle();
+                rect2.X = 2 + num2;
+                rect2.Y = rect.Y + 2;
+                rect2.Width = num3 - num2;
+                rect2.Height = rect.Height - 4;
+                // Keeps a zero-size range visible as a 4-pixel mark.
+                if (rect2.Width < 4)
+                {
+                    rect2.Width = 4;
+                }
+                Color red = Color.FromArgb(0xc0, 0xff, 0x80, 0x80);
+                // Drawn past the track when End exceeds 1; the red fill is semi-transparent (alpha
+                // 0xC0).
+                this.ShadedRect(g, (this.m_end > 1f) ? red : SystemColors.Control, rect2);
+            }
+
+            public float Start
+            {
+                get
+                {
+                    return this.m_start;
+                }
+                set
+                {
+                    // Start is clamped to 0..1 so the bar never begins outside the track.
+                    if (value > 1f)
+                    {
+                        this.m_start = 1f;
+                    }
+                    else if (value < 0f)
+                    {
+                        this.m_start = 0f;
+                    }
+                    else
+                    {
+                        this.m_start = value;
+                    }
+                    this.Invalidate();
+                }
+            }
+
+            public float End
+            {
+                get
+                {
+                    return this.m_end;
+                }
+                set
+                {
+                    // End has no upper clamp because values above 1 signal overflow to OnPaint.
+                    if (value < 0f)
+                    {
+                        this.m_end = 0f;
+                    }
+                    else
+                    {
+                        this.m_end = value;
+                    }
+                    this.Invalidate();
+                }
+            }
+        }
+    }
+}
