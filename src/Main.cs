@@ -986,7 +986,7 @@ namespace Tiny8051
         }
 
         // Fill memory
-        for (int i = dlg.Start; i < dlg.FillSize; i++)
+        for (int i = dlg.Start; i < dlg.Start + dlg.FillSize; i++)
         {
           dest[i] = (byte)dlg.Filler;
         }
@@ -1852,6 +1852,7 @@ namespace Tiny8051
       this.ResizeBegin += new System.EventHandler(this.OnEnter);
       this.Activated += new System.EventHandler(this.OnLeave);
       this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.OnClosed);
+      this.Paint += new System.Windows.Forms.PaintEventHandler(this.OnPaint);
       this.ResizeEnd += new System.EventHandler(this.OnLeave);
       this.MenuBar.ResumeLayout(false);
       this.MenuBar.PerformLayout();

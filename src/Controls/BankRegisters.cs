@@ -88,10 +88,12 @@ namespace Tiny8051.Controls
         /// </summary>
         private int GetRow()
         {
-            if (m_click_point.Y <= (m_header_row_height + this.Margin.Top + m_row_height))
+            // Rows are painted shifted by the scroll offset, so the click is taken back to them.
+            int y = m_click_point.Y - this.DisplayRectangle.Top;
+            if (y <= (m_header_row_height + this.Margin.Top + m_row_height))
                 return -1;
 
-            return (m_click_point.Y - m_header_row_height - this.Margin.Top - m_row_height) / m_row_height;
+            return (y - m_header_row_height - this.Margin.Top - m_row_height) / m_row_height;
         }
 
         protected override bool CanEdit()

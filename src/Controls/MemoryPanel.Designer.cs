@@ -64,6 +64,7 @@ namespace Tiny8051.Controls
             this.Cmn_Data.TabIndex = 6;
             this.Cmn_Data.DoubleClick += new System.EventHandler(this.OnEditValue);
             this.Cmn_Data.MouseClick += new System.Windows.Forms.MouseEventHandler(this.OnMouseClick);
+            this.Cmn_Data.Scroll += new System.Windows.Forms.ScrollEventHandler(this.OnScroll);
             // 
             // Memory
             // 

@@ -89,12 +89,14 @@ namespace Tiny8051.Controls
         /// </summary>
         int GetRow()
         {
-            if (m_click_point.Y <= m_header_row_height + Margin.Top)
+            // Rows are painted shifted by the scroll offset, so the click is taken back to them.
+            int y = m_click_point.Y - DisplayRectangle.Top;
+            if (y <= m_header_row_height + Margin.Top)
                 return -1;
 
             // Integer division puts every pixel inside a row on that row's index. With a 0 header,
             // 0 margin and 18-pixel rows, Y = 40 gives row 2.
-            return (m_click_point.Y - m_header_row_height - Margin.Top) / m_row_height;
+            return (y - m_header_row_height - Margin.Top) / m_row_height;
         }
 
         /// <summary>

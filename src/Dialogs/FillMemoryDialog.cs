@@ -72,7 +72,7 @@ namespace Tiny8051.Dialogs
             if (m_start >= m_memory_size) {
                 m_start = m_memory_size - 1;
                 m_end = m_memory_size;
-                m_size = 0;
+                m_size = 1;
             }
 
             if (m_end > m_memory_size) {

@@ -56,8 +56,8 @@ namespace Tiny8051.Dialogs
             if (((this.m_src_address + this.m_size) > this.m_src_memory.Size) ||
                 ((this.m_dest_address + this.m_size) > this.m_dest_memory.Size))
             {
-                // Yes copies only the part that fits, No keeps the dialog open for editing, Cancel
-                // closes it with DialogResult already set to OK.
+                // Yes copies only the part that fits, No keeps the dialog open for editing (its
+                // result goes back to None), Cancel closes it with DialogResult already set to OK.
                 DialogResult c = MessageBox.Show(
                     "Out of range! Ignore invalid regions?",
                     "Move Memory", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
@@ -68,6 +68,7 @@ namespace Tiny8051.Dialogs
                 }
                 if (c == DialogResult.No)
                 {
+                    this.DialogResult = DialogResult.None;
                     return;
                 }
             }

@@ -378,7 +378,8 @@ namespace Tiny8051.Mcu8051
 						case ArgumentUsage.IndirectPCAddressWithOffset:
 							// This uses the mcu's PC, not the address argument, so the value
 							// matches only when the instruction being decoded is the one at PC.
-							arg.Value = (ushort)(mcu.PC + mcu.ACC);
+							// The base is the PC after this one-byte instruction.
+							arg.Value = (ushort)(mcu.PC + 1 + mcu.ACC);
 							arg.Name = "@A + PC";
 							arg.MemoryType = MemoryType.Code;
 							arg.AdressingType = AdressingType.IndirectAddressing;
@@ -750,7 +751,7 @@ namespace Tiny8051.Mcu8051
 		/// </summary>
 		private static string[] m_sfr_names = new string[]
 			{
-				"P0",  "SP",   "DPL",  "DPh",  "84h",  "85h",  "86h",  "PCON", 
+				"P0",  "SP",   "DPL",  "DPH",  "84h",  "85h",  "86h",  "PCON", 
 				"TCON","TMOD", "TL0",  "TL1",  "TH0",  "TH1",  "8Eh",  "8Fh",
 				"P1",  "91h",  "92h",  "93h",  "94h",  "95h",  "96h",  "97h",
 				"SCON","SBUF", "9Ah",  "9Bh",  "9Ch",  "9Dh",  "9Eh",  "9Fh",
@@ -814,7 +815,7 @@ namespace Tiny8051.Mcu8051
 				/*0D*/   OpcodeFlags.None,
 				/*0E*/   OpcodeFlags.None,
 				/*0F*/   OpcodeFlags.None,
-				/*10*/   OpcodeFlags.RelativeBit3,
+				/*10*/   OpcodeFlags.RelativeBit3 | OpcodeFlags.ConditionalTransfer,
 				/*11*/   OpcodeFlags.ShortAddress | OpcodeFlags.CallTransfer,
 				/*12*/   OpcodeFlags.LongAddress | OpcodeFlags.CallTransfer,
 				/*13*/   OpcodeFlags.None,
@@ -911,7 +912,7 @@ namespace Tiny8051.Mcu8051
 				/*6E*/   OpcodeFlags.None,
 				/*6F*/   OpcodeFlags.None,
 				/*70*/   OpcodeFlags.Relative2 | OpcodeFlags.ConditionalTransfer,
-				/*71*/   OpcodeFlags.ShortAddress | OpcodeFlags.UnconditionalTransfer,
+				/*71*/   OpcodeFlags.ShortAddress | OpcodeFlags.CallTransfer,
 				/*72*/   OpcodeFlags.Bit2,
 				/*73*/   OpcodeFlags.JumpTransfer,
 				/*74*/   OpcodeFlags.Immediate2,
@@ -978,18 +979,18 @@ namespace Tiny8051.Mcu8051
 				/*B1*/   OpcodeFlags.ShortAddress | OpcodeFlags.CallTransfer,
 				/*B2*/   OpcodeFlags.Bit2,
 				/*B3*/   OpcodeFlags.None,
-				/*B4*/   OpcodeFlags.RelativeImediate3,
-				/*B5*/   OpcodeFlags.RelativeDirect3,
-				/*B6*/   OpcodeFlags.RelativeImediate3,
-				/*B7*/   OpcodeFlags.RelativeImediate3,
-				/*B8*/   OpcodeFlags.RelativeImediate3,
-				/*B9*/   OpcodeFlags.RelativeImediate3,
-				/*BA*/   OpcodeFlags.RelativeImediate3,
-				/*BB*/   OpcodeFlags.RelativeImediate3,
-				/*BC*/   OpcodeFlags.RelativeImediate3,
-				/*BD*/   OpcodeFlags.RelativeImediate3,
-				/*BE*/   OpcodeFlags.RelativeImediate3,
-				/*BF*/   OpcodeFlags.RelativeImediate3,
+				/*B4*/   OpcodeFlags.RelativeImediate3 | OpcodeFlags.ConditionalTransfer,
+				/*B5*/   OpcodeFlags.RelativeDirect3 | OpcodeFlags.ConditionalTransfer,
+				/*B6*/   OpcodeFlags.RelativeImediate3 | OpcodeFlags.ConditionalTransfer,
+				/*B7*/   OpcodeFlags.RelativeImediate3 | OpcodeFlags.ConditionalTransfer,
+				/*B8*/   OpcodeFlags.RelativeImediate3 | OpcodeFlags.ConditionalTransfer,
+				/*B9*/   OpcodeFlags.RelativeImediate3 | OpcodeFlags.ConditionalTransfer,
+				/*BA*/   OpcodeFlags.RelativeImediate3 | OpcodeFlags.ConditionalTransfer,
+				/*BB*/   OpcodeFlags.RelativeImediate3 | OpcodeFlags.ConditionalTransfer,
+				/*BC*/   OpcodeFlags.RelativeImediate3 | OpcodeFlags.ConditionalTransfer,
+				/*BD*/   OpcodeFlags.RelativeImediate3 | OpcodeFlags.ConditionalTransfer,
+				/*BE*/   OpcodeFlags.RelativeImediate3 | OpcodeFlags.ConditionalTransfer,
+				/*BF*/   OpcodeFlags.RelativeImediate3 | OpcodeFlags.ConditionalTransfer,
 				/*C0*/   OpcodeFlags.Direct2,
 				/*C1*/   OpcodeFlags.ShortAddress | OpcodeFlags.UnconditionalTransfer,
 				/*C2*/   OpcodeFlags.Bit2,
@@ -1011,7 +1012,7 @@ namespace Tiny8051.Mcu8051
 				/*D2*/   OpcodeFlags.Bit2,
 				/*D3*/   OpcodeFlags.None,
 				/*D4*/   OpcodeFlags.None,
-				/*D5*/   OpcodeFlags.RelativeDirect3,
+				/*D5*/   OpcodeFlags.RelativeDirect3 | OpcodeFlags.ConditionalTransfer,
 				/*D6*/   OpcodeFlags.None,
 				/*D7*/   OpcodeFlags.None,
 				/*D8*/   OpcodeFlags.Relative2 | OpcodeFlags.ConditionalTransfer,

@@ -67,7 +67,9 @@ namespace Tiny8051.Mcu8051
 		RelativeDirect3			= 0x2A,
 		RelativeBit3			= 0x32,
 		ShortRelative2			= 0x41,
-
+		ShortAddress			= 0x41,
+		LongAddress				= 0x06,
+		UnconditionalTransfer	= 0x200,
 		
 	}
 	

@@ -1,6 +1,6 @@
 using System;
 
-namespace Deprecated.Tiny8051.Mcu8051
+namespace Tiny8051.Mcu8051
 {
 	/// <summary>
 	/// Interrupt enable register bits; EA must be set for any enabled source to fire.
