@@ -98,6 +98,25 @@ namespace Crownwood.Magic.Docking
             PerformLayout();
         }
 
+        /// <summary>
+        /// Mono's Invalidate(true) reaches only the direct children, so a refresh of the main
+        /// window is handed down to every control in the zone.
+        /// </summary>
+        protected override void OnInvalidated(InvalidateEventArgs e)
+        {
+            base.OnInvalidated(e);
+            InvalidateAll(this);
+        }
+
+        private static void InvalidateAll(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                c.Invalidate();
+                InvalidateAll(c);
+            }
+        }
+
         protected override void OnLayout(LayoutEventArgs e)
         {
             base.OnLayout(e);
