@@ -124,13 +124,12 @@ namespace Tiny8051.Controls
             regions = new Region[ranges.Length];
             format.SetMeasurableCharacterRanges(ranges);
             Graphics g = Graphics.FromHwndInternal(Cmn_Data.Handle);
-            // Measuring in points makes the bounds independent of screen DPI, which is why the
-            // pixel offset is converted below.
-            g.PageUnit = GraphicsUnit.Point;
+            // Measured in pixels, the unit of the click (Mono gives the bounds in pixels whatever
+            // the page unit).
             regions = g.MeasureCharacterRanges("00 00 00 00 00 00 00 00",
 	            Cmn_Data.Font, layout, format);
             // Calc character position
-            float view_pos = x * 72.0f / g.DpiX;
+            float view_pos = x;
             // Stepping by 2 tests only the byte ranges, so a click on a separating space returns
             // -1.
             for (int i = 0; i < regions.Length; i += 2)
@@ -238,6 +237,8 @@ namespace Tiny8051.Controls
 
                 // Shifting by the scroll offset makes the header background scroll away with the
                 // content, matching OnPaint.
+                // Mono hands the Graphics over already shifted by the scroll offset.
+                e.Graphics.ResetTransform();
                 e.Graphics.TranslateTransform(DisplayRectangle.X, DisplayRectangle.Y);
                 // Draw header
                 Rectangle rect = new Rectangle(0, 0, ClientRectangle.Width, 16);
@@ -254,6 +255,8 @@ namespace Tiny8051.Controls
                 Memory parent = this.Parent as Memory;
                 if (parent == null || parent.m_memory == null)
                     return;
+                // Mono hands the Graphics over already shifted by the scroll offset.
+                e.Graphics.ResetTransform();
                 e.Graphics.TranslateTransform(DisplayRectangle.X, DisplayRectangle.Y);
                 int row_height = 18;
 

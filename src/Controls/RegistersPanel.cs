@@ -112,6 +112,8 @@ namespace Tiny8051.Controls
 
 				// Background is drawn in display coordinates so the shaded name column and header
 				// row scroll with the content.
+				// Mono hands the Graphics over already shifted by the scroll offset.
+				g.ResetTransform();
 				g.TranslateTransform(this.DisplayRectangle.Left, this.DisplayRectangle.Top);
 				
 				rc = new Rectangle(0, 0, m_header_col_width, this.DisplayRectangle.Height);
@@ -241,6 +243,8 @@ namespace Tiny8051.Controls
 				g.PageUnit = GraphicsUnit.Pixel;
 				// The margin is added here but not in OnPaintBackground, so text is inset from the
 				// shaded columns.
+				// Mono hands the Graphics over already shifted by the scroll offset.
+				g.ResetTransform();
 				g.TranslateTransform(this.DisplayRectangle.Left + this.Margin.Left, this.DisplayRectangle.Top + this.Margin.Top);
 				
 				float x = 0;
