@@ -50,28 +50,30 @@ namespace Tiny8051.Dialogs
 
         private void OnClickOk(object sender, EventArgs e)
         {
-            this.DialogResult = DialogResult.OK;
+            // The result is set only on the paths that close the dialog: setting it on a modal
+            // dialog closes it (under Mono at once).
             // Ranges may run past the end because the validators clamp only the start address,
             // never start plus size.
             if (((this.m_src_address + this.m_size) > this.m_src_memory.Size) ||
                 ((this.m_dest_address + this.m_size) > this.m_dest_memory.Size))
             {
-                // Yes copies only the part that fits, No keeps the dialog open for editing (its
-                // result goes back to None), Cancel closes it with DialogResult already set to OK.
+                // Yes copies only the part that fits, No keeps the dialog open for editing, Cancel
+                // closes it with DialogResult OK.
                 DialogResult c = MessageBox.Show(
                     "Out of range! Ignore invalid regions?",
                     "Move Memory", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
                 if (c == DialogResult.Cancel)
                 {
+                    this.DialogResult = DialogResult.OK;
                     this.Close();
                     return;
                 }
                 if (c == DialogResult.No)
                 {
-                    this.DialogResult = DialogResult.None;
                     return;
                 }
             }
+            this.DialogResult = DialogResult.OK;
             // Count is clipped to whichever range ends first, e.g. source Size 0x100, address
             // 0xF0, size 0x20 gives 0x10 bytes.
             int num = Math.Min(
