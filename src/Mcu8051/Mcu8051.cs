@@ -227,28 +227,12 @@ namespace Tiny8051.Mcu8051
 					Write(address, Logic(row, m_idata[address], value));
 					break;
 				}
-				case 0x72: // ORL C, bit
+				case 0x72: case 0xA0: // ORL C, bit; ORL C, /bit
+				case 0x82: case 0xB0: // ANL C, bit; ANL C, /bit
 				{
-					bool bit = GetBit(Fetch());
-					SetFlag(PSW.CY, Flag(PSW.CY) | bit);
-					break;
-				}
-				case 0xA0: // ORL C, /bit
-				{
-					bool bit = GetBit(Fetch());
-					SetFlag(PSW.CY, Flag(PSW.CY) | !bit);
-					break;
-				}
-				case 0x82: // ANL C, bit
-				{
-					bool bit = GetBit(Fetch());
-					SetFlag(PSW.CY, Flag(PSW.CY) & bit);
-					break;
-				}
-				case 0xB0: // ANL C, /bit
-				{
-					bool bit = GetBit(Fetch());
-					SetFlag(PSW.CY, Flag(PSW.CY) & !bit);
+					bool bit = GetBit(Fetch()) ^ (op == 0xA0 || op == 0xB0);
+					bool orl = op == 0x72 || op == 0xA0;
+					SetFlag(PSW.CY, orl ? Flag(PSW.CY) | bit : Flag(PSW.CY) & bit);
 					break;
 				}
 				case 0x92: SetBit(Fetch(), Flag(PSW.CY)); break;   // MOV bit, C

@@ -165,9 +165,9 @@ namespace Tiny8051.Tests
         [Fact]
         public void BitOperationsReachRamAndSfrBits()
         {
-            // SETB 00h; CPL 7Fh; SETB ACC.7; MOV C, 7Fh; ANL C, /00h; MOV P1.0, C; CPL C; MOV P1.1, C
+            // SETB 00h; CPL 7Fh; SETB ACC.7; MOV C, 7Fh; ANL C, /00h; MOV P1.0, C; ORL C, 00h; MOV P1.1, C
             Mcu mcu = Run(8, 0xD2, 0x00, 0xB2, 0x7F, 0xD2, 0xE7, 0xA2, 0x7F, 0xB0, 0x00,
-                0x92, 0x90, 0xB3, 0x92, 0x91);
+                0x92, 0x90, 0x72, 0x00, 0x92, 0x91);
             Assert.Equal(0x01, mcu.IData[0x20]);
             Assert.Equal(0x80, mcu.IData[0x2F]);
             Assert.Equal(0x80, mcu.ACC);
