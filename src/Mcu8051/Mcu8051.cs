@@ -305,7 +305,13 @@ namespace Tiny8051.Mcu8051
 				}
 				case 0xE4: ACC = 0; break;                  // CLR A
 				case 0xF4: ACC = (byte)~ACC; break;         // CPL A
-				case 0xC0: PushByte(m_idata[Fetch()]); break; // PUSH direct
+				case 0xC0: // PUSH direct: the operand is read after SP is incremented
+				{
+					byte direct = Fetch();
+					SP++;
+					m_idata[SP] = m_idata[direct];
+					break;
+				}
 				case 0xD0: Write(Fetch(), PopByte()); break;  // POP direct
 				case 0xE0: ACC = m_xdata[DPTR]; break;      // MOVX A, @DPTR
 				case 0xF0: m_xdata[DPTR] = ACC; break;      // MOVX @DPTR, A

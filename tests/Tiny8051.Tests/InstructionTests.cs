@@ -143,6 +143,12 @@ namespace Tiny8051.Tests
             mcu.Step();
             Assert.Equal(0x03, mcu.PC);
             Assert.Equal(0x07, mcu.SP);
+
+            // PUSH SP stores SP after its increment.
+            DebugSession.Put(mcu, 0x03, 0xC0, 0x81);
+            mcu.Step();
+            Assert.Equal(0x08, mcu.SP);
+            Assert.Equal(0x08, mcu.IData[0x08]);
         }
 
         [Fact]
