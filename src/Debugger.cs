@@ -190,6 +190,10 @@ namespace Tiny8051
                     // reports the new state.
                     m_sleep_event.WaitOne();
 
+                    // Woken by Close: leave without a notification to a closing window.
+                    if (m_exit_event.WaitOne(0, false))
+                        break;
+
                     if (OnTick != null)
                         OnTick(this, m_debug_state);
 

@@ -38,6 +38,9 @@ namespace Tiny8051.Tests
             return null;
         }
 
+        private static readonly string HexFile =
+            Path.Combine(Path.GetDirectoryName(typeof(MainWindowTests).Assembly.Location), "data", "program.hex");
+
         private static Rectangle OnScreen(Control c)
         {
             return c.RectangleToScreen(c.ClientRectangle);
@@ -46,8 +49,7 @@ namespace Tiny8051.Tests
         [Fact]
         public void HexFileFromTheCommandLineLoadsAndRunsToABreakpoint()
         {
-            string file = Path.Combine(Path.GetDirectoryName(typeof(MainWindowTests).Assembly.Location), "data", "program.hex");
-            Main main = new Main(new string[] { file });
+            Main main = new Main(new string[] { HexFile });
             main.Show();
             Application.DoEvents();
             Assert.Equal(0x74, main.Processor.Code[0]);
@@ -72,6 +74,27 @@ namespace Tiny8051.Tests
             Assert.Equal(0x0F, mcu.XData[0x1234]);
             Assert.Equal(0x07, mcu.SP);
             Assert.Equal(45, mcu.Cycles);
+        }
+
+        [Fact]
+        public void ExitFromTheMenuEndsTheProgramsMessageLoop()
+        {
+            // As Program.Main starts it, ten times: a tick of the closing debugger kept the loop alive in some exits.
+            for (int run = 0; run < 10; run++)
+            {
+                Thread program = new Thread(() =>
+                {
+                    Main main = new Main(new string[] { HexFile });
+                    System.Windows.Forms.Timer click = new System.Windows.Forms.Timer { Interval = 200 };
+                    click.Tick += (sender, e) => { click.Dispose(); main.Activate(); MenuItem(main, "Mnu_Exit").PerformClick(); };
+                    click.Start();
+                    Application.Run(main);
+                });
+                program.IsBackground = true;
+                program.SetApartmentState(ApartmentState.STA);
+                program.Start();
+                Assert.True(program.Join(10000), "the program still runs after File > Exit");
+            }
         }
 
         [Fact]
