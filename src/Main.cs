@@ -1583,7 +1583,7 @@ namespace Tiny8051
       // 
       this.Stat_PC.AutoSize = false;
       this.Stat_PC.Name = "Stat_PC";
-      this.Stat_PC.Size = new System.Drawing.Size(64, 17);
+      this.Stat_PC.Size = new System.Drawing.Size(70, 17);
       this.Stat_PC.Text = "PC: 0";
       this.Stat_PC.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
       // 
@@ -1591,7 +1591,7 @@ namespace Tiny8051
       // 
       this.Stat_Cycles.AutoSize = false;
       this.Stat_Cycles.Name = "Stat_Cycles";
-      this.Stat_Cycles.Size = new System.Drawing.Size(112, 17);
+      this.Stat_Cycles.Size = new System.Drawing.Size(157, 17);
       this.Stat_Cycles.Text = "Cycles: 0";
       this.Stat_Cycles.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
       // 
@@ -1599,7 +1599,7 @@ namespace Tiny8051
       // 
       this.Stat_Time.AutoSize = false;
       this.Stat_Time.Name = "Stat_Time";
-      this.Stat_Time.Size = new System.Drawing.Size(92, 17);
+      this.Stat_Time.Size = new System.Drawing.Size(132, 17);
       this.Stat_Time.Text = "TIme: 0 ms";
       this.Stat_Time.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
       // 
@@ -1608,7 +1608,7 @@ namespace Tiny8051
       this.Stat_Precision.AutoSize = false;
       this.Stat_Precision.Margin = new System.Windows.Forms.Padding(0, 3, 8, 2);
       this.Stat_Precision.Name = "Stat_Precision";
-      this.Stat_Precision.Size = new System.Drawing.Size(85, 17);
+      this.Stat_Precision.Size = new System.Drawing.Size(113, 17);
       this.Stat_Precision.Text = "High precision";
       // 
       // Stat_Frequency
