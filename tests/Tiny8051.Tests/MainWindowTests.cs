@@ -7,40 +7,14 @@ using System.Windows.Forms;
 using Tiny8051.Controls;
 using Tiny8051.Dialogs;
 using Xunit;
+using static Tiny8051.Tests.UserInput;
 using Mcu = Tiny8051.Mcu8051.Mcu8051;
 
 namespace Tiny8051.Tests
 {
+    [Collection("Main window")]
     public class MainWindowTests
     {
-        private static List<T> Find<T>(Control parent) where T : Control
-        {
-            List<T> found = new List<T>();
-            foreach (Control c in parent.Controls)
-            {
-                if (c is T)
-                    found.Add((T)c);
-                found.AddRange(Find<T>(c));
-            }
-            return found;
-        }
-
-        private static ToolStripMenuItem MenuItem(Main main, string name)
-        {
-            foreach (ToolStripMenuItem group in main.MainMenuStrip.Items)
-            {
-                foreach (ToolStripItem item in group.DropDownItems)
-                {
-                    if (item.Name == name)
-                        return (ToolStripMenuItem)item;
-                }
-            }
-            return null;
-        }
-
-        private static readonly string HexFile =
-            Path.Combine(Path.GetDirectoryName(typeof(MainWindowTests).Assembly.Location), "data", "program.hex");
-
         private static Rectangle OnScreen(Control c)
         {
             return c.RectangleToScreen(c.ClientRectangle);

@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Tiny8051.Tests
+{
+    /// <summary>
+    /// What a user does to the windows the program shows: menu clicks, typing, mouse clicks on
+    /// panels, and the answers to the modal dialogs and message boxes as they open.
+    /// </summary>
+    internal static class UserInput
+    {
+        public static readonly string HexFile =
+            Path.Combine(Path.GetDirectoryName(typeof(UserInput).Assembly.Location), "data", "program.hex");
+
+        public static List<T> Find<T>(Control parent) where T : Control
+        {
+            List<T> found = new List<T>();
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T)
+                    found.Add((T)c);
+                found.AddRange(Find<T>(c));
+            }
+            return found;
+        }
+
+        public static T Named<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        public static ToolStripMenuItem MenuItem(Main main, string name)
+        {
+            foreach (ToolStripMenuItem group in main.MainMenuStrip.Items)
+            {
+                ToolStripItem[] found = group.DropDownItems.Find(name, false);
+                if (found.Length > 0)
+                    return (ToolStripMenuItem)found[0];
+            }
+            return null;
+        }
+
+        public static string StatusText(Main main, string name)
+        {
+            return Named<StatusStrip>(main, "StatusBar").Items[name].Text;
+        }
+
+        /// <summary>
+        /// Does what a user does and answers the modal windows of this thread that it opens, in
+        /// their order; a message box over a dialog takes the next answer, and the dialog under it
+        /// the one after. Fails when a window that was to be answered did not open.
+        /// </summary>
+        public static void Answering(Action action, params Action<Form>[] answers)
+        {
+            Queue<Action<Form>> queue = new Queue<Action<Form>>(answers);
+            Form answered = null;
+            Exception error = null;
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += (sender, e) =>
+            {
+                Form top = null;
+                foreach (Form form in new List<Form>(OpenForms()))
+                {
+                    if (!form.InvokeRequired && form.Modal && form.Visible)
+                        top = form;
+                }
+                if (top == null || top == answered || queue.Count == 0)
+                    return;
+                answered = top;
+                Action<Form> answer = queue.Dequeue();
+                // Posted, so that a message box the answer opens is answered by a later tick.
+                top.BeginInvoke(new MethodInvoker(() =>
+                {
+                    try
+                    {
+                        answer(top);
+                    }
+                    catch (Exception ex)
+                    {
+                        error = ex;
+                        top.Close();
+                    }
+                }));
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            if (error != null)
+                throw error;
+            Assert.True(queue.Count == 0, "a window to be answered did not open");
+        }
+
+        private static IEnumerable<Form> OpenForms()
+        {
+            foreach (Form form in Application.OpenForms)
+                yield return form;
+        }
+
+        /// <summary>Clicks the button with this name or text ("OK", "Yes", "No", "Cancel").</summary>
+        public static Action<Form> Press(string button)
+        {
+            return form =>
+            {
+                foreach (Control c in form.Controls.Find(button, true))
+                {
+                    ((Button)c).PerformClick();
+                    return;
+                }
+                foreach (Control c in form.Controls)
+                {
+                    if (c is Button && c.Text == button)
+                    {
+                        ((Button)c).PerformClick();
+                        return;
+                    }
+                }
+                throw new ArgumentException(button + " is not on " + form.Text);
+            };
+        }
+
+        /// <summary>Types into a text box and leaves it with Tab, which validates it.</summary>
+        public static void Type(Form form, string box, string text)
+        {
+            TextBox edit = Named<TextBox>(form, box);
+            edit.Focus();
+            edit.Text = text;
+            form.SelectNextControl(edit, true, true, true, true);
+        }
+
+        /// <summary>A double click at a point of a control.</summary>
+        public static void DoubleClick(Control control, int x, int y)
+        {
+            Invoke(control, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+            Invoke(control, "OnDoubleClick", EventArgs.Empty);
+        }
+
+        public static void Click(Control control)
+        {
+            Invoke(control, "OnClick", EventArgs.Empty);
+        }
+
+        private static void Invoke(Control control, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(control, new object[] { e });
+        }
+    }
+}
