@@ -63,7 +63,8 @@ namespace Tiny8051
 
         private Thread m_thread;
         /// <summary>
-        /// Signalled by Close; the worker loop tests it once per pass and leaves when it is set.
+        /// Signalled by Close; the worker loop tests it once per pass and after waking from the
+        /// stop wait, and leaves when it is set.
         /// </summary>
         private EventWaitHandle m_exit_event;
         /// <summary>

@@ -34,20 +34,11 @@ namespace Tiny8051.Tests
             }
         }
 
-        private static string TempFile(string extension, string text, params byte[] bytes)
-        {
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + extension);
-            if (text != null)
-                File.WriteAllText(file, text);
-            else
-                File.WriteAllBytes(file, bytes);
-            return file;
-        }
-
         [Fact]
         public void LoadBinaryDialogPutsTheFileWhereItSaysAndRefusesAStartOutsideTheMemory()
         {
-            string file = TempFile(".bin", null, 1, 2, 3, 4, 5);
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".bin");
+            File.WriteAllBytes(file, new byte[] { 1, 2, 3, 4, 5 });
             Main main = null;
             try
             {
@@ -88,7 +79,8 @@ namespace Tiny8051.Tests
         public void HexFileWithABadChecksumLeavesCodeMemoryAsItWas()
         {
             // A good record at 0000h, then a record whose checksum is wrong.
-            string file = TempFile(".hex", ":02000000742565\n:020002002437A0\n:00000001FF\n");
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".hex");
+            File.WriteAllText(file, ":02000000742565\n:020002002437A0\n:00000001FF\n");
             Main main = null;
             try
             {

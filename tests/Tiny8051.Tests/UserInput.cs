@@ -64,7 +64,7 @@ namespace Tiny8051.Tests
             timer.Tick += (sender, e) =>
             {
                 Form top = null;
-                foreach (Form form in new List<Form>(OpenForms()))
+                foreach (Form form in Application.OpenForms)
                 {
                     if (!form.InvokeRequired && form.Modal && form.Visible)
                         top = form;
@@ -101,32 +101,10 @@ namespace Tiny8051.Tests
             Assert.True(queue.Count == 0, "a window to be answered did not open");
         }
 
-        private static IEnumerable<Form> OpenForms()
-        {
-            foreach (Form form in Application.OpenForms)
-                yield return form;
-        }
-
         /// <summary>Clicks the button with this name or text ("OK", "Yes", "No", "Cancel").</summary>
         public static Action<Form> Press(string button)
         {
-            return form =>
-            {
-                foreach (Control c in form.Controls.Find(button, true))
-                {
-                    ((Button)c).PerformClick();
-                    return;
-                }
-                foreach (Control c in form.Controls)
-                {
-                    if (c is Button && c.Text == button)
-                    {
-                        ((Button)c).PerformClick();
-                        return;
-                    }
-                }
-                throw new ArgumentException(button + " is not on " + form.Text);
-            };
+            return form => Find<Button>(form).Find(b => b.Name == button || b.Text == button).PerformClick();
         }
 
         /// <summary>Types into a text box and leaves it with Tab, which validates it.</summary>
