@@ -96,7 +96,7 @@ namespace Tiny8051
         }
 
         private System.Collections.ArrayList m_breakpoints =
-            new System.Collections.ArrayList();
+            System.Collections.ArrayList.Synchronized(new System.Collections.ArrayList());
 
         /// <summary>
         /// Target of RunToAddress; -1 means none. RunWithDebugging clears it, but RunToAddress
@@ -144,6 +144,10 @@ namespace Tiny8051
 
             lock (m_processor)
             {
+                // A step still pending after Stop or Restart is dropped.
+                if (m_debug_state == DebugerState.Stop)
+                    return;
+
                 m_processor.Step();
 
                 // With ignore_interrupts, if the step entered an interrupt, the whole handler runs
@@ -201,6 +205,7 @@ namespace Tiny8051
                     // Restarts the period so a progress notification does not fire right after
                     // waking.
                     periodStart = periodStart = QueryPerfCounter.Now;
+                    stackCounter = 0;
                 }
 
                 // сделать шаг программы и вернуться к слежению за флагами
@@ -254,9 +259,10 @@ namespace Tiny8051
 
                     case DebugerState.StepOut:
                         {
-                            // The opcode is read before Tick because Tick moves PC.
+                            // The opcode is read before Tick because Tick moves PC. An interrupt
+                            // entered on the way runs to its end, so its RETI is not counted.
                             byte opcode = m_processor.Code[m_processor.PC];
-                            Tick(false);
+                            Tick(!m_processor.InInterrupt);
 
                             if (0 != (Dasm8051.Flags[opcode] &
                                 OpcodeFlags.ReturnTransfer))
@@ -408,9 +414,10 @@ namespace Tiny8051
         {
             m_debug_state = DebugerState.Stop;
             m_sleep_event.Reset();
-            // Resets the processor from the calling thread; the notification reports the Stop
-            // state to listeners.
-            m_processor.Reset();
+            // Resets the processor from the calling thread, between two steps of the worker; the
+            // notification reports the Stop state to listeners.
+            lock (m_processor)
+                m_processor.Reset();
             if (OnTick != null)
                 OnTick(this, m_debug_state);
         }

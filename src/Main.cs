@@ -203,11 +203,18 @@ namespace Tiny8051
       : this()
     {
       // The parameterless constructor runs first, so the processor and panels exist before a file
-      // given on the command line is loaded. A missing file throws from here.
+      // given on the command line is loaded. A missing file is reported and the window opens.
       if (args.Length == 1)
       {
         // Load file
-        this.LoadFile(args[0]);
+        try
+        {
+          this.LoadFile(args[0]);
+        }
+        catch (Exception e)
+        {
+          MessageBox.Show(e.Message);
+        }
       }
       if (args.Length > 1)
       {
@@ -817,11 +824,12 @@ namespace Tiny8051
     /// <param name="filename">File name</param>
     private void LoadHexFile(string filename)
     {
+      StreamReader sr = null;
       try
       {
         if (!File.Exists(filename))
           throw new Exception("File not exists!");
-        StreamReader sr = new StreamReader(filename);
+        sr = new StreamReader(filename);
 
         // The whole image is built in a local buffer and copied into code memory only after every
         // line has passed its checks. A bad line leaves the processor's memory untouched. A good
@@ -887,6 +895,11 @@ namespace Tiny8051
         // and the load is abandoned.
         MessageBox.Show(e.Message);
       }
+      finally
+      {
+        if (sr != null)
+          sr.Close();
+      }
     }
 
     /// <summary>
@@ -895,15 +908,17 @@ namespace Tiny8051
     /// <param name="filename">File name</param>
     private void LoadBinFile(string filename)
     {
+      BinaryReader br = null;
+      LoadBinaryDialog dlg = null;
       try
       {
         if (!File.Exists(filename))
           throw new Exception("File not exists!");
 
-        FileStream fs = File.Open(filename, FileMode.Open);
-        BinaryReader br = new BinaryReader(fs);
+        FileStream fs = File.Open(filename, FileMode.Open, FileAccess.Read);
+        br = new BinaryReader(fs);
 
-        LoadBinaryDialog dlg = new LoadBinaryDialog();
+        dlg = new LoadBinaryDialog();
         dlg.FileSize = (int)fs.Length;
         dlg.Processor = m_processor;
 
@@ -927,6 +942,13 @@ namespace Tiny8051
       catch (Exception e)
       {
         MessageBox.Show(e.Message);
+      }
+      finally
+      {
+        if (br != null)
+          br.Close();
+        if (dlg != null)
+          dlg.Dispose();
       }
     }
 

@@ -207,6 +207,7 @@ namespace Tiny8051.Controls
                     }
                     break;
             }
+            editor.Dispose();
 
             // The main form is refreshed even when the edit was cancelled or the row matched no
             // register.

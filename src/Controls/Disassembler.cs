@@ -209,11 +209,13 @@ namespace Tiny8051.Controls
             LinearGradientBrush brush = new LinearGradientBrush(this.ClientRectangle,
             SystemColors.Control, SystemColors.ControlLight, LinearGradientMode.Vertical);
             e.Graphics.FillRectangle(brush, this.ClientRectangle);
+            brush.Dispose();
 
             brush = new LinearGradientBrush(
             new Rectangle(0, 0, this.ClientSize.Width, m_header_height),
             SystemColors.ControlLightLight, SystemColors.Control, LinearGradientMode.Vertical);
             e.Graphics.FillRectangle(brush, brush.Rectangle);
+            brush.Dispose();
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -267,8 +269,13 @@ namespace Tiny8051.Controls
             float row_y = m_header_height;
             float char_y = (m_row_height - row_text_font.GetHeight()) / 2.0f;
 
-            // Locked on the processor so that PC and code memory do not change mid-paint. This
-            // throws if Processor is null, so painting assumes a loaded processor.
+            // With no processor only the header is painted.
+            if (m_main.Processor == null)
+            {
+                return;
+            }
+
+            // Locked on the processor so that PC and code memory do not change mid-paint.
             lock (m_main.Processor)
             {
                 InstructionDescription current_instruction =
@@ -621,8 +628,8 @@ namespace Tiny8051.Controls
         }
 
         /// <summary>
-        /// Pass -1 (or any index outside the rows) to clear the selection. This also resets
-        /// m_selected_address to 0.
+        /// Pass -1 (or any index outside the rows) to clear the selection. m_selected_address then
+        /// holds the first row's address, so the view keeps its place.
         /// </summary>
         private void SelectRow(int row)
         {
@@ -638,9 +645,9 @@ namespace Tiny8051.Controls
                 m_selected_address = m_rows[m_selected_row].Address;
                 m_rows[m_selected_row].State |= RowState.Selected;
             }
-            else
+            else if (m_rows.Length != 0)
             {
-                m_selected_address = 0;
+                m_selected_address = m_rows[0].Address;
             }
         }
 
@@ -657,6 +664,10 @@ namespace Tiny8051.Controls
             {
                 address += UpdateRow(i, address);
             }
+
+            // The rows show other addresses now; the stored address follows the selected row, or
+            // the first row with none selected.
+            SelectRow(m_selected_row);
         }
 
         /// <summary>
@@ -781,12 +792,11 @@ namespace Tiny8051.Controls
                 row.Address = address;
 
                 // The opcode byte is read before the bounds check, so an address beyond code
-                // memory fails in the indexer, not in this exception. The check still rejects an
-                // instruction whose operand bytes would run past the end.
+                // memory fails in the indexer, not in this exception. Operand bytes past the end
+                // are read from address 0 on, as the processor reads them.
                 byte size = Dasm8051.GetOpcodeSize(m_main.Processor.Code[address]);
 
-                if (address >= m_main.Processor.Code.Size || 
-                    (address + size) > m_main.Processor.Code.Size)
+                if (address >= m_main.Processor.Code.Size)
                 {
                     throw new Exception("Overflow! Can not read code!");
                 }
@@ -795,7 +805,7 @@ namespace Tiny8051.Controls
 
                 for (int i = 0; i < size; i++)
                 {
-                    row.Code[i] = m_main.Processor.Code[address + i];
+                    row.Code[i] = m_main.Processor.Code[(address + i) % m_main.Processor.Code.Size];
                 }
 
                 row.Mnemonic = Dasm8051.SimpleDeassemble(address, row.Code);

@@ -74,15 +74,15 @@ namespace Tiny8051.Controls
 
 		#region Event Handling/Dispatch
 			/// <summary>
-			/// All four pins are written on any click, so each box must match the MCU state
-			/// beforehand or a pin would be overwritten.
+			/// Only the clicked box's pin is written, so a pin the simulation changed since the
+			/// last repaint is kept.
 			/// </summary>
 			private void OnCheckPin(object sender, System.EventArgs e)
 			{
-				m_mcu.INT0 = Chk_INT0.Checked;
-				m_mcu.INT1 = Chk_INT1.Checked;
-				m_mcu.T0 = Chk_T0.Checked;
-				m_mcu.T1 = Chk_T1.Checked;
+				if (sender == Chk_INT0) m_mcu.INT0 = Chk_INT0.Checked;
+				if (sender == Chk_INT1) m_mcu.INT1 = Chk_INT1.Checked;
+				if (sender == Chk_T0) m_mcu.T0 = Chk_T0.Checked;
+				if (sender == Chk_T1) m_mcu.T1 = Chk_T1.Checked;
 				UpdatePins();
 			}
 			

@@ -176,6 +176,7 @@ namespace Tiny8051.Controls
                 if (mainForm != null)
                     mainForm.UpdateUI();
             }
+            editor.Dispose();
         }
 
         private void OnEditValue(object sender, EventArgs e)
@@ -247,6 +248,7 @@ namespace Tiny8051.Controls
                         rect, SystemColors.ControlLightLight, SystemColors.Control,
                         System.Drawing.Drawing2D.LinearGradientMode.Vertical);
                 e.Graphics.FillRectangle(header_bkgd, rect);
+                header_bkgd.Dispose();
             }
 
             protected override void OnPaint(PaintEventArgs e)
@@ -283,6 +285,8 @@ namespace Tiny8051.Controls
                     left += parent.m_memory_field_width;
                     e.Graphics.DrawString("ASCII", header_font, header_brush,
                                           left, top + footer_text_margine);
+                    header_brush.Dispose();
+                    header_font.Dispose();
                 }
                 top += 16;
                 // Moving to first row in the display rectangle
@@ -338,6 +342,9 @@ namespace Tiny8051.Controls
 
                     top += row_height;
                 }
+                address_brush.Dispose();
+                data_brush.Dispose();
+                ascii_brush.Dispose();
             }
 
         }

@@ -148,6 +148,7 @@ namespace Tiny8051.Controls
 				// so wide rows fade without a hard step.
 				gb.WrapMode = WrapMode.TileFlipX;
 				g.FillRectangle(gb, rc);
+				gb.Dispose();
 			}
 			
 			/// <summary>

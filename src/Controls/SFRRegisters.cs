@@ -317,6 +317,7 @@ namespace Tiny8051.Controls
                         m_mcu.TL1 = (byte)editor.NewValue;
                     break;
             }
+            editor.Dispose();
 
             // Redraws the whole main window so every other panel shows the new register value.
             // This runs even when the dialog was cancelled.

@@ -103,7 +103,7 @@ namespace Tiny8051.Dialogs
 
         /// <summary>
         /// e.Cancel is never set, so focus always leaves the box. Input is parsed as hex, and an
-        /// unparsable value shows a warning and leaves the stored values as they were.
+        /// unparsable value shows a warning and the box goes back to the stored values.
         /// </summary>
         private void OnValidateStart(Object sender, CancelEventArgs e)
         {
@@ -126,11 +126,10 @@ namespace Tiny8051.Dialogs
                 }
 
                 m_end = m_start + m_size;
-
-                UpdateValues();
             } catch {
                 MessageBox.Show(this, "Invalid address!", "Start Address", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
+            UpdateValues();
         }
 
         private void OnValidateEnd(Object sender, CancelEventArgs e)
@@ -334,6 +333,7 @@ namespace Tiny8051.Dialogs
                 {
                     LinearGradientBrush brush = new LinearGradientBrush(rect2, color, middle_color, LinearGradientMode.Horizontal);
                     g.FillRectangle(brush, rect2);
+                    brush.Dispose();
                 }
 
                 Pen pen = new Pen(light_color);
@@ -353,6 +353,8 @@ namespace Tiny8051.Dialogs
                 g.DrawLine(pen2,
                            rect.X + rect.Width - 1, rect.Y + rect.Height - 1,
                            rect.X + 1 , rect.Y + rect.Height - 1);
+                pen.Dispose();
+                pen2.Dispose();
             }
 
             protected override void OnPaint(PaintEventArgs e)

@@ -151,6 +151,9 @@ namespace Tiny8051.Dialogs
 
         private void OnCancel(object sender, EventArgs e)
         {
+            // Cancel leaves without checking the address box, on the way to the button (its
+            // CausesValidation is off) and when the dialog closes.
+            this.DestAddressBox.CausesValidation = false;
             this.DialogResult = DialogResult.Cancel;
             this.Close();
         }
@@ -413,6 +416,7 @@ namespace Tiny8051.Dialogs
             // 
             // Btn_Cancel
             // 
+            this.Btn_Cancel.CausesValidation = false;
             this.Btn_Cancel.DialogResult = DialogResult.Cancel;
             this.Btn_Cancel.Location = new Point(173, 160);
             this.Btn_Cancel.Name = "Btn_Cancel";

@@ -54,8 +54,8 @@ namespace Tiny8051.Dialogs
             // dialog closes it (under Mono at once).
             // Ranges may run past the end because the validators clamp only the start address,
             // never start plus size.
-            if (((this.m_src_address + this.m_size) > this.m_src_memory.Size) ||
-                ((this.m_dest_address + this.m_size) > this.m_dest_memory.Size))
+            if ((((long)this.m_src_address + this.m_size) > this.m_src_memory.Size) ||
+                (((long)this.m_dest_address + this.m_size) > this.m_dest_memory.Size))
             {
                 // Yes copies only the part that fits, No keeps the dialog open for editing, Cancel
                 // closes it with DialogResult OK.
@@ -77,15 +77,15 @@ namespace Tiny8051.Dialogs
             // Count is clipped to whichever range ends first, e.g. source Size 0x100, address
             // 0xF0, size 0x20 gives 0x10 bytes.
             int num = Math.Min(
-                (this.m_src_address + this.m_size) >= this.m_src_memory.Size ? (this.m_src_memory.Size - this.m_src_address) : this.m_size,
-                (this.m_dest_address + this.m_size) >= this.m_dest_memory.Size ? (this.m_dest_memory.Size - this.m_dest_address) : this.m_size);
-            // Copies upward one byte at a time, so when source and destination are the same memory
-            // and the destination starts inside the source range, bytes already written are read
-            // again.
+                ((long)this.m_src_address + this.m_size) >= this.m_src_memory.Size ? (this.m_src_memory.Size - this.m_src_address) : this.m_size,
+                ((long)this.m_dest_address + this.m_size) >= this.m_dest_memory.Size ? (this.m_dest_memory.Size - this.m_dest_address) : this.m_size);
+            // Copies one byte at a time, downward when the destination lies above the source, so
+            // within one memory no byte is overwritten before it is read.
             for (int i = 0; i < num; i++)
             {
-                this.m_dest_memory[this.m_dest_address + i] =
-                this.m_src_memory[this.m_src_address + i];
+                int j = (this.m_dest_address > this.m_src_address) ? num - 1 - i : i;
+                this.m_dest_memory[this.m_dest_address + j] =
+                this.m_src_memory[this.m_src_address + j];
             }
             this.Close();
         }
@@ -211,14 +211,14 @@ namespace Tiny8051.Dialogs
         }
 
         /// <summary>
-        /// Size has no upper bound here; a value over int.MaxValue turns negative on the cast.
+        /// Size has no upper bound here but int.MaxValue, so it never turns negative on the cast.
         /// </summary>
         private void OnValidateSize(object sender, CancelEventArgs e)
         {
             try
             {
                 uint num = Convert.ToUInt32(this.Edt_Size.Text, 16);
-                this.m_size = (int)num;
+                this.m_size = (int)Math.Min(num, (uint)int.MaxValue);
             }
             catch
             {
@@ -447,6 +447,7 @@ namespace Tiny8051.Dialogs
                 {
                     LinearGradientBrush brush = new LinearGradientBrush(rect2, color, color4, LinearGradientMode.Horizontal);
                     g.FillRectangle(brush, rect2);
+                    brush.Dispose();
                 }
                 Pen pen = new Pen(white);
                 Pen pen2 = new Pen(black);
@@ -454,6 +455,8 @@ namespace Tiny8051.Dialogs
                 g.DrawLine(pen, rect.X + (rect.Width - 1), rect.Y, rect.X, rect.Y);
                 g.DrawLine(pen2, rect.X + (rect.Width - 1), rect.Y + 1, rect.X + (rect.Width - 1), rect.Y + (rect.Height - 1));
                 g.DrawLine(pen2, rect.X + (rect.Width - 1), rect.Y + (rect.Height - 1), rect.X + 1, rect.Y + (rect.Height - 1));
+                pen.Dispose();
+                pen2.Dispose();
             }
 
             private void InitializeComponent()

@@ -133,9 +133,9 @@ namespace Tiny8051.Mcu8051
 				case OpcodeFlags.ShortRelative2:
 					// ajmp and acall carry an 11-bit address. Opcode bits 7..5 become address bits
 					// 10..8, and the operand byte gives bits 7..0. Opcode 0x21 with operand 0x34
-					// gives (0x20 << 3) | 0x34 = 0x0134. The upper five bits of the result are
-					// always zero, so the text shows only the offset inside a 2 KB page.
-					sb.AppendFormat("{0:X4}", (ushort)(((code[0] & 0xE0) << 3) | code[1]));
+					// gives (0x20 << 3) | 0x34 = 0x0134. The upper five bits come from the address
+					// of the next instruction, so at 0800h the same code gives 0934h.
+					sb.AppendFormat("{0:X4}", (ushort)(((address + 2) & 0xF800) | ((code[0] & 0xE0) << 3) | code[1]));
 					break;
 				default:
 					break;
@@ -286,10 +286,11 @@ namespace Tiny8051.Mcu8051
 							arg.MemoryType = MemoryType.Code;
 							arg.AdressingType = AdressingType.ImmediateAddressing;
 							// This is the same 11-bit build as in SimpleDeassemble: opcode bits
-							// 7..5 shifted up to bits 10..8, ORed with the operand byte. Opcode
-							// 0xE1 with operand 0x10 gives 0x0710. The << binds tighter than |, so
-							// no extra brackets are needed.
-							arg.Value = (ushort)(code[1] | (code[0] & 0xE0) << 3);
+							// 7..5 shifted up to bits 10..8, ORed with the operand byte and the
+							// 2 KB page of the next instruction. Opcode 0xE1 with operand 0x10 at
+							// 0000h gives 0x0710. The << binds tighter than |, so no extra
+							// brackets are needed.
+							arg.Value = (ushort)(code[1] | (code[0] & 0xE0) << 3 | ((address + 2) & 0xF800));
 							arg.Name = arg.Value.ToString("X4");
 							break;
 						case ArgumentUsage.LongAddress:

@@ -94,6 +94,10 @@ namespace Tiny8051.Utilities {
 				x += regions[i].GetBounds(g).Width;
 				i++;
 			}
+
+			foreach(Region region in regions)
+				region.Dispose();
+			sf.Dispose();
 		}
 	}
 }

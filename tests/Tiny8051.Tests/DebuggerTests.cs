@@ -45,6 +45,16 @@ namespace Tiny8051.Tests
                 Assert.Equal(0x03, s.Mcu.PC);
                 Assert.Equal(0x03, s.Mcu.ACC);
             }
+
+            // A timer interrupt that fires in the routine runs to its RETI, which is not the
+            // routine's return.
+            using (DebugSession s = CallWithTimerInterrupts())
+            {
+                s.Do(d => d.StepInto());
+                s.Do(d => d.StepOut());
+                Assert.Equal(0x03, s.Mcu.PC);
+                Assert.True(s.Mcu.ActiveBank[7] >= 2);
+            }
         }
 
         [Fact]
@@ -83,6 +93,17 @@ namespace Tiny8051.Tests
                 Assert.Equal(0x77, s.Mcu.IData[0x30]);
                 Assert.Equal(0x75, s.Mcu.Code[0]);
             }
+
+            // While running: the processor stays reset. 0000: INC A; SJMP 0000h
+            using (DebugSession s = new DebugSession(0x04, 0x80, 0xFD))
+            {
+                s.Debugger.RunWithoutDebugging();
+                Thread.Sleep(300);
+                s.Do(d => d.Restart());
+                Thread.Sleep(300);
+                Assert.Equal(0, s.Mcu.PC);
+                Assert.Equal(0, s.Mcu.Cycles);
+            }
         }
 
         [Fact]
@@ -108,18 +129,27 @@ namespace Tiny8051.Tests
             }
         }
 
+        /// <summary>
+        /// 0000: LCALL 0050h; 000B: INC R7; RETI; 0050: MOV R0, #20; DJNZ R0, $; RET, with timer 0
+        /// interrupting every 16 cycles.
+        /// </summary>
+        private static DebugSession CallWithTimerInterrupts()
+        {
+            DebugSession s = new DebugSession(0x12, 0x00, 0x50);
+            DebugSession.Put(s.Mcu, 0x0B, 0x0F, 0x32);
+            DebugSession.Put(s.Mcu, 0x50, 0x78, 0x14, 0xD8, 0xFE, 0x22);
+            s.Mcu.TMOD = TMOD.T0_M1;
+            s.Mcu.TH0 = s.Mcu.TL0 = 0xF0;
+            s.Mcu.IE = IE.EA | IE.ET0;
+            s.Mcu.TCON = TCON.TR0;
+            return s;
+        }
+
         [Fact]
         public void StepOverOfACallRunsTheTimerInterruptsThatFireDuringIt()
         {
-            // 0000: LCALL 0050h; 000B: INC R7; RETI; 0050: MOV R0, #20; DJNZ R0, $; RET
-            using (DebugSession s = new DebugSession(0x12, 0x00, 0x50))
+            using (DebugSession s = CallWithTimerInterrupts())
             {
-                DebugSession.Put(s.Mcu, 0x0B, 0x0F, 0x32);
-                DebugSession.Put(s.Mcu, 0x50, 0x78, 0x14, 0xD8, 0xFE, 0x22);
-                s.Mcu.TMOD = TMOD.T0_M1;
-                s.Mcu.TH0 = s.Mcu.TL0 = 0xF0;
-                s.Mcu.IE = IE.EA | IE.ET0;
-                s.Mcu.TCON = TCON.TR0;
                 s.Do(d => d.StepOver());
                 Assert.Equal(0x03, s.Mcu.PC);
                 Assert.False(s.Mcu.InInterrupt);

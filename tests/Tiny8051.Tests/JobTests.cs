@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Tiny8051.Controls;
@@ -59,6 +60,16 @@ namespace Tiny8051.Tests
                     Press("Btn_Ok")(dialog);
                 }, Press("OK"), Press("Btn_Cancel"));
                 Assert.Equal(new byte[5], Bytes(main.Processor.IData, 0x40, 5));
+                main.Close();
+
+                // Cancel with text that is no address closes at once and loads nothing.
+                main = Open(new string[] { file }, dialog =>
+                {
+                    Named<TextBox>(dialog, "DestAddressBox").Focus();
+                    Named<TextBox>(dialog, "DestAddressBox").Text = "ZZ";
+                    Press("Btn_Cancel")(dialog);
+                });
+                Assert.Equal(new byte[5], Bytes(main.Processor.Code, 0, 5));
             }
             finally
             {
@@ -115,6 +126,24 @@ namespace Tiny8051.Tests
 
                 MenuItem(main, "Mnu_ShowNextStatement").PerformClick();
                 Assert.Equal(0x0002, view.SelectedAddress);
+
+                // The last byte holds an LJMP whose operands would lie past the end.
+                main.Processor.Code[0xFFFF] = 0x02;
+                Answering(MenuItem(main, "Mnu_ShowAddress").PerformClick, dialog =>
+                {
+                    Type(dialog, "AddressBox", "FFFF");
+                    Press("Btn_OK")(dialog);
+                });
+                Assert.Equal(0xFFFF, view.SelectedAddress);
+
+                // The listing takes an AJMP at 07FEh into the page of the next instruction.
+                main.Processor.Code[0x7FE] = 0x01;
+                main.Processor.Code[0x7FF] = 0x10;
+                view.ShowAddress(0x7FE);
+                Disassembler.Row row = ((Disassembler.Row[])typeof(Disassembler)
+                    .GetField("m_rows", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view))[0];
+                Assert.Equal("ajmp 0810", row.Mnemonic);
+                Assert.Equal(0x0810, row.Description.Arguments[0].Value);
             }
             finally
             {
@@ -157,6 +186,23 @@ namespace Tiny8051.Tests
 
                 MenuItem(main, "Mnu_DeleteAllBreakpoins").PerformClick();
                 Assert.Empty(main.Debugger.Breakpoints);
+
+                // Select the third row (rows of 16 below a header of 18), scroll one wheel notch:
+                // the breakpoint goes where the selected row now points.
+                ushort[] rows = { 0x00, 0x02, 0x04, 0x05, 0x07, 0x09, 0x0A, 0x0D, 0x0F, 0x12, 0x13 };
+                Disassembler view = Find<Disassembler>(main)[0];
+                MouseClick(view, 30, 18 + 2 * 16 + 8);
+                Wheel(view, -120);
+                MenuItem(main, "Mnu_ToggleBreakpoint").PerformClick();
+                Assert.Equal(new object[] { rows[SystemInformation.MouseWheelScrollLines + 2] }, main.Debugger.Breakpoints.ToArray());
+
+                // A click on the header clears the selection and the view keeps its rows.
+                MouseClick(view, 30, 18 + 8);
+                int top = view.SelectedAddress;
+                MouseClick(view, 30, 5);
+                MenuItem(main, "Mnu_ToggleBreakpoint").PerformClick();
+                MouseClick(view, 30, 18 + 8);
+                Assert.Equal(top, view.SelectedAddress);
             }
             finally
             {
@@ -245,6 +291,15 @@ namespace Tiny8051.Tests
                 }, Press("Yes"));
                 Assert.Equal(Bytes(mcu.Code, 0, 0x10), Bytes(mcu.IData, 0xF0, 0x10));
                 Assert.Equal(0x74, mcu.B);
+
+                // Up by one inside the same memory: each byte is read before it is overwritten.
+                Answering(MenuItem(main, "Mnu_MemoryMove").PerformClick, dialog =>
+                {
+                    Type(dialog, "Edt_DestAddr", "1");
+                    Type(dialog, "Edt_Size", "4");
+                    Press("Btn_Ok")(dialog);
+                });
+                Assert.Equal(new byte[] { 0x74, 0x74, 0x25, 0x24, 0x37, 0xF5 }, Bytes(mcu.Code, 0, 6));
             }
             finally
             {
@@ -312,6 +367,12 @@ namespace Tiny8051.Tests
                 Wait(500);
                 Assert.True(int0.Checked);
                 Assert.Equal("Signal High", Named<Label>(pins, "Lbl_INT0").Text);
+
+                // A pin the simulation set since the last repaint stays as it is.
+                mcu.INT1 = false;
+                Click(Named<CheckBox>(pins, "Chk_T0"));
+                Assert.False(mcu.INT1);
+                Assert.False(mcu.T0);
             }
             finally
             {

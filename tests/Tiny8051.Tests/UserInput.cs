@@ -69,8 +69,19 @@ namespace Tiny8051.Tests
                     if (!form.InvokeRequired && form.Modal && form.Visible)
                         top = form;
                 }
-                if (top == null || top == answered || queue.Count == 0)
+                if (top == null || top == answered)
                     return;
+                if (queue.Count == 0)
+                {
+                    // A message box nobody waits for fails the test instead of blocking it.
+                    if (top.GetType().Name == "MessageBoxForm")
+                    {
+                        answered = top;
+                        error = new Exception("unexpected message: " + top.Text);
+                        top.BeginInvoke(new MethodInvoker(top.Close));
+                    }
+                    return;
+                }
                 answered = top;
                 Action<Form> answer = queue.Dequeue();
                 // Posted, so that a message box the answer opens is answered by a later tick.
@@ -119,13 +130,23 @@ namespace Tiny8051.Tests
         /// <summary>A double click at a point of a control.</summary>
         public static void DoubleClick(Control control, int x, int y)
         {
-            Invoke(control, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+            MouseClick(control, x, y);
             Invoke(control, "OnDoubleClick", EventArgs.Empty);
         }
 
         public static void Click(Control control)
         {
             Invoke(control, "OnClick", EventArgs.Empty);
+        }
+
+        public static void MouseClick(Control control, int x, int y)
+        {
+            Invoke(control, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+        }
+
+        public static void Wheel(Control control, int delta)
+        {
+            Invoke(control, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 0, 0, delta));
         }
 
         private static void Invoke(Control control, string method, EventArgs e)
