@@ -58,13 +58,13 @@ namespace Tiny8051.Dialogs
                 (((long)this.m_dest_address + this.m_size) > this.m_dest_memory.Size))
             {
                 // Yes copies only the part that fits, No keeps the dialog open for editing, Cancel
-                // closes it with DialogResult OK.
+                // closes it with nothing copied.
                 DialogResult c = MessageBox.Show(
                     "Out of range! Ignore invalid regions?",
                     "Move Memory", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
                 if (c == DialogResult.Cancel)
                 {
-                    this.DialogResult = DialogResult.OK;
+                    this.DialogResult = DialogResult.Cancel;
                     this.Close();
                     return;
                 }

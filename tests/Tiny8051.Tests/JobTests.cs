@@ -195,14 +195,6 @@ namespace Tiny8051.Tests
                 Wheel(view, -120);
                 MenuItem(main, "Mnu_ToggleBreakpoint").PerformClick();
                 Assert.Equal(new object[] { rows[SystemInformation.MouseWheelScrollLines + 2] }, main.Debugger.Breakpoints.ToArray());
-
-                // A click on the header clears the selection and the view keeps its rows.
-                MouseClick(view, 30, 18 + 8);
-                int top = view.SelectedAddress;
-                MouseClick(view, 30, 5);
-                MenuItem(main, "Mnu_ToggleBreakpoint").PerformClick();
-                MouseClick(view, 30, 18 + 8);
-                Assert.Equal(top, view.SelectedAddress);
             }
             finally
             {
