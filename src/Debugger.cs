@@ -290,8 +290,8 @@ namespace Tiny8051
 
                     case DebugerState.RunWithoutBreakpoints:
                         {
-                            // Runs 10000 instructions per pass, so exit, suspend and state changes
-                            // are noticed only between batches.
+                            // Runs 10000 instructions per pass, so exit and suspend are noticed
+                            // only between batches; after Stop the rest of a batch steps nothing.
                             for (int i = 0; i < 10000; i++)
                             {
                                 Tick(false);
@@ -404,7 +404,8 @@ namespace Tiny8051
         public void Stop()
         {
             m_debug_state = DebugerState.Stop;
-            // The worker finishes its current step or batch before it blocks on the sleep event.
+            // The worker finishes its current step, skips the rest of a batch and blocks on the
+            // sleep event.
             m_sleep_event.Reset();
         }
 

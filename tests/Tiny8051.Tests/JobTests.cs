@@ -15,16 +15,6 @@ namespace Tiny8051.Tests
     [Collection("Main window")]
     public class JobTests
     {
-        /// <summary>Starts the program as Program.Main does, answering what it asks on the way.</summary>
-        private static Main Open(string[] args, params Action<Form>[] answers)
-        {
-            Main main = null;
-            Answering(() => main = new Main(args), answers);
-            main.Show();
-            Application.DoEvents();
-            return main;
-        }
-
         private static void Wait(int milliseconds)
         {
             DateTime end = DateTime.Now.AddMilliseconds(milliseconds);

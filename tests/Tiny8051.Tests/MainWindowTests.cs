@@ -23,9 +23,7 @@ namespace Tiny8051.Tests
         [Fact]
         public void HexFileFromTheCommandLineLoadsAndRunsToABreakpoint()
         {
-            Main main = new Main(new string[] { HexFile });
-            main.Show();
-            Application.DoEvents();
+            Main main = Open(new string[] { HexFile });
             Assert.Equal(0x74, main.Processor.Code[0]);
             Assert.Equal(0x22, main.Processor.Code[0x22]);
 
@@ -74,9 +72,7 @@ namespace Tiny8051.Tests
         [Fact]
         public void ViewMenuHidesAndShowsPanelsAndItsCheckMarksFollow()
         {
-            Main main = new Main();
-            main.Show();
-            Application.DoEvents();
+            Main main = Open(new string[0]);
             try
             {
                 ToolStripMenuItem item = MenuItem(main, "Mnu_SFRRegisters");
@@ -105,9 +101,7 @@ namespace Tiny8051.Tests
         [Fact]
         public void DockedPanelsSitBetweenTheBarsAndTheDisassembler()
         {
-            Main main = new Main();
-            main.Show();
-            Application.DoEvents();
+            Main main = Open(new string[0]);
             try
             {
                 Rectangle menu = OnScreen(main.MainMenuStrip);

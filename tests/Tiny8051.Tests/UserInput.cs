@@ -16,6 +16,16 @@ namespace Tiny8051.Tests
         public static readonly string HexFile =
             Path.Combine(Path.GetDirectoryName(typeof(UserInput).Assembly.Location), "data", "program.hex");
 
+        /// <summary>Starts the program as Program.Main does, answering what it asks on the way.</summary>
+        public static Main Open(string[] args, params Action<Form>[] answers)
+        {
+            Main main = null;
+            Answering(() => main = new Main(args), answers);
+            main.Show();
+            Application.DoEvents();
+            return main;
+        }
+
         public static List<T> Find<T>(Control parent) where T : Control
         {
             List<T> found = new List<T>();
@@ -52,7 +62,8 @@ namespace Tiny8051.Tests
         /// <summary>
         /// Does what a user does and answers the modal windows of this thread that it opens, in
         /// their order; a message box over a dialog takes the next answer, and the dialog under it
-        /// the one after. Fails when a window that was to be answered did not open.
+        /// the one after. Fails when a window that was to be answered did not open, or when a
+        /// message box opens that no answer is left for.
         /// </summary>
         public static void Answering(Action action, params Action<Form>[] answers)
         {
@@ -71,18 +82,17 @@ namespace Tiny8051.Tests
                 }
                 if (top == null || top == answered)
                     return;
+                answered = top;
                 if (queue.Count == 0)
                 {
                     // A message box nobody waits for fails the test instead of blocking it.
                     if (top.GetType().Name == "MessageBoxForm")
                     {
-                        answered = top;
                         error = new Exception("unexpected message: " + top.Text);
                         top.BeginInvoke(new MethodInvoker(top.Close));
                     }
                     return;
                 }
-                answered = top;
                 Action<Form> answer = queue.Dequeue();
                 // Posted, so that a message box the answer opens is answered by a later tick.
                 top.BeginInvoke(new MethodInvoker(() =>
