@@ -171,7 +171,7 @@ namespace Tiny8051
 
             // Starts the notification period, so the first progress notification comes no earlier
             // than 0.35 s after start.
-            periodStart = periodStart = QueryPerfCounter.Now; ;
+            periodStart = QueryPerfCounter.Now;
 
             // Depth of calls entered during StepOut; a return stops execution only at depth 0.
             int stackCounter = 0;
@@ -204,7 +204,7 @@ namespace Tiny8051
 
                     // Restarts the period so a progress notification does not fire right after
                     // waking.
-                    periodStart = periodStart = QueryPerfCounter.Now;
+                    periodStart = QueryPerfCounter.Now;
                     stackCounter = 0;
                 }
 

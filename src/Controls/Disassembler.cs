@@ -112,7 +112,6 @@ namespace Tiny8051.Controls
         int m_row_height = 16;
         ushort m_selected_address = 0;
         int m_selected_row = -1;
-        Font m_row_font = new Font("Courier New", 8.75f);
 
         #endregion
 

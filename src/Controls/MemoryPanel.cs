@@ -5,7 +5,6 @@ using Tiny8051.Dialogs;
 using Tiny8051.Mcu8051;
 using Tiny8051.Properties;
 using System.Drawing;
-using Tiny8051.Utilities;
 
 namespace Tiny8051.Controls
 {
@@ -121,7 +120,6 @@ namespace Tiny8051.Controls
                 new CharacterRange(15, 2), new CharacterRange(17, 1), 
                 new CharacterRange(18, 2), new CharacterRange(20, 1), 
                 new CharacterRange(21, 2)};
-            regions = new Region[ranges.Length];
             format.SetMeasurableCharacterRanges(ranges);
             Graphics g = Graphics.FromHwndInternal(Cmn_Data.Handle);
             // Measured in pixels, the unit of the click (Mono gives the bounds in pixels whatever
@@ -299,7 +297,6 @@ namespace Tiny8051.Controls
                 }
                 top += i_row * row_height;
 
-                Tiny8051.Mcu8051.Dasm8051.Deassemble(parent.m_mcu.PC, parent.m_mcu);
                 // Draw memory
                 for (int i = i_row * 8; i < parent.m_memory.Size; i += 8)
                 {
@@ -314,7 +311,6 @@ namespace Tiny8051.Controls
                     left += parent.m_address_field_width;
                     // Hex Data
                     item = "";
-                    FormatedStringDrawer format = new FormatedStringDrawer();
                     for (int j = 0; j < 8; j++)
                     {
                         // Each byte is two uppercase hex digits separated by single spaces,

@@ -391,10 +391,6 @@ namespace Tiny8051.Mcu8051
 			return instruction;
 		}
 
-		public static void Work()
-		{
-		}
-
 		/// <summary>
 		/// Internal method to convert ushort number to string
 		/// </summary>
