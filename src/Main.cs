@@ -32,14 +32,14 @@ namespace Tiny8051
     private System.Windows.Forms.ToolStripMenuItem Mnu_DebugGroup;
     private System.Windows.Forms.ToolStripMenuItem Mnu_StartDebugging;
     private System.Windows.Forms.ToolStripMenuItem Mnu_StartWithoutDebugging;
-    private System.Windows.Forms.ToolStripSeparator Mnu_DebufSep01;
+    private System.Windows.Forms.ToolStripSeparator Mnu_DebugSep01;
     private System.Windows.Forms.ToolStripMenuItem Mnu_StepInto;
     private System.Windows.Forms.ToolStripMenuItem Mnu_StepOver;
-    private System.Windows.Forms.ToolStripSeparator Mnu_DebufSep02;
+    private System.Windows.Forms.ToolStripSeparator Mnu_DebugSep02;
     private System.Windows.Forms.ToolStripMenuItem Mnu_RunToCursor;
-    private System.Windows.Forms.ToolStripSeparator Mnu_DebufSep03;
+    private System.Windows.Forms.ToolStripSeparator Mnu_DebugSep03;
     private System.Windows.Forms.ToolStripMenuItem Mnu_ToggleBreakpoint;
-    private System.Windows.Forms.ToolStripMenuItem Mnu_DeleteAllBreakpoins;
+    private System.Windows.Forms.ToolStripMenuItem Mnu_DeleteAllBreakpoints;
     private System.Windows.Forms.ToolStripMenuItem Mnu_MemoryGroup;
     private System.Windows.Forms.ToolStripMenuItem Mnu_MemoryFill;
     private System.Windows.Forms.ToolStripMenuItem Mnu_MemoryMove;
@@ -57,34 +57,34 @@ namespace Tiny8051
     private System.Windows.Forms.ToolStripMenuItem Mnu_Settings;
     private System.Windows.Forms.ToolStripMenuItem Mnu_ProcessorGroup;
     private System.Windows.Forms.ToolStripSeparator Mnu_ProcessorSep01;
-    private System.Windows.Forms.ToolStripSeparator Mnu_DebufSep04;
+    private System.Windows.Forms.ToolStripSeparator Mnu_DebugSep04;
     private System.Windows.Forms.ToolStripMenuItem Mnu_Frequency;
     private System.Windows.Forms.ToolStripMenuItem Mnu_Memory;
     private System.Windows.Forms.ToolStripSeparator Mnu_ProcessorSep02;
     private System.Windows.Forms.ToolStripMenuItem Mnu_HighPrecision;
-    private System.Windows.Forms.ToolStripSeparator Mnu_DebufSep05;
+    private System.Windows.Forms.ToolStripSeparator Mnu_DebugSep05;
     private System.Windows.Forms.ToolStripMenuItem Mnu_ShowNextStatement;
     private System.Windows.Forms.ToolStripMenuItem Mnu_Restart;
     private System.Windows.Forms.ToolStripMenuItem Mnu_Stop;
     private System.Windows.Forms.ToolStripContainer ToolBarContainer;
     private System.Windows.Forms.ToolStripSeparator Mnu_ViewSep01;
     private System.Windows.Forms.ToolStripMenuItem Mnu_TrackDebugger;
-    private System.Windows.Forms.ToolStripSeparator Mnu_DebufSep06;
+    private System.Windows.Forms.ToolStripSeparator Mnu_DebugSep06;
     private System.Windows.Forms.ToolStripMenuItem Mnu_SFRRegisters;
     private System.Windows.Forms.ToolStripSeparator Mnu_ViewSep02;
     private System.Windows.Forms.ToolStrip ToolBar;
-    private System.Windows.Forms.ToolStripButton toolStripButton8;
-    private System.Windows.Forms.ToolStripButton toolStripButton3;
-    private System.Windows.Forms.ToolStripButton toolStripButton1;
-    private System.Windows.Forms.ToolStripButton toolStripButton2;
-    private System.Windows.Forms.ToolStripButton toolStripButton7;
-    private System.Windows.Forms.ToolStripButton toolStripButton11;
-    private System.Windows.Forms.ToolStripButton toolStripButton4;
-    private System.Windows.Forms.ToolStripButton toolStripButton5;
-    private System.Windows.Forms.ToolStripButton toolStripButton6;
-    private System.Windows.Forms.ToolStripButton toolStripButton12;
-    private System.Windows.Forms.ToolStripButton toolStripButton9;
-    private System.Windows.Forms.ToolStripButton toolStripButton10;
+    private System.Windows.Forms.ToolStripButton Btn_Load;
+    private System.Windows.Forms.ToolStripButton Btn_StartWithoutDebugging;
+    private System.Windows.Forms.ToolStripButton Btn_StartDebugging;
+    private System.Windows.Forms.ToolStripButton Btn_Stop;
+    private System.Windows.Forms.ToolStripButton Btn_Restart;
+    private System.Windows.Forms.ToolStripButton Btn_ShowNextStatement;
+    private System.Windows.Forms.ToolStripButton Btn_StepInto;
+    private System.Windows.Forms.ToolStripButton Btn_StepOver;
+    private System.Windows.Forms.ToolStripButton Btn_RunToCursor;
+    private System.Windows.Forms.ToolStripButton Btn_StepOut;
+    private System.Windows.Forms.ToolStripButton Btn_ToggleBreakpoint;
+    private System.Windows.Forms.ToolStripButton Btn_DeleteAllBreakpoints;
     private System.Windows.Forms.ToolStripMenuItem Mnu_StepOut;
     private System.Windows.Forms.ToolStripMenuItem Mnu_ShowAddress;
     private System.Windows.Forms.ToolStripMenuItem Mnu_Memory1;
@@ -96,11 +96,11 @@ namespace Tiny8051
     private System.Windows.Forms.ToolStripMenuItem Mnu_MemoryReset;
     private System.Windows.Forms.ToolStripSeparator Mnu_ProcessorSep03;
     private System.Windows.Forms.ToolStripMenuItem Mnu_ExternalPins;
-    private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
-    private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
-    private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
-    private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
-    private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
+    private System.Windows.Forms.ToolStripSeparator ToolBarSep02;
+    private System.Windows.Forms.ToolStripSeparator ToolBarSep03;
+    private System.Windows.Forms.ToolStripSeparator ToolBarSep01;
+    private System.Windows.Forms.ToolStripSeparator ToolBarSep04;
+    private System.Windows.Forms.ToolStripSeparator Mnu_ViewSep04;
     #endregion // Forms Components
 
     #region Private Members
@@ -433,7 +433,7 @@ namespace Tiny8051
 
     #endregion
 
-    #region Evnet Handlers
+    #region Event Handlers
     //
     // Event handlers
     //
@@ -761,7 +761,7 @@ namespace Tiny8051
     /// </summary>
     /// <param name="sender">Sender of event</param>
     /// <param name="e">Event data</param>
-    private void OnEnter(object sender, EventArgs e)
+    private void OnSuspendDebugger(object sender, EventArgs e)
     {
       // This handler is wired to Deactivate and ResizeBegin, so the debugger is suspended while
       // the window is inactive or being resized.
@@ -773,7 +773,7 @@ namespace Tiny8051
     /// </summary>
     /// <param name="sender">Sender of event</param>
     /// <param name="e">Event data</param>
-    private void OnLeave(object sender, EventArgs e)
+    private void OnResumeDebugger(object sender, EventArgs e)
     {
       // This handler is wired to Activated and ResizeEnd, which resume the debugger.
       m_debugger.Suspend = false;
@@ -1067,13 +1067,13 @@ namespace Tiny8051
     {
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Main));
       this.Mnu_FileSep01 = new System.Windows.Forms.ToolStripSeparator();
-      this.Mnu_DebufSep01 = new System.Windows.Forms.ToolStripSeparator();
-      this.Mnu_DebufSep02 = new System.Windows.Forms.ToolStripSeparator();
-      this.Mnu_DebufSep03 = new System.Windows.Forms.ToolStripSeparator();
+      this.Mnu_DebugSep01 = new System.Windows.Forms.ToolStripSeparator();
+      this.Mnu_DebugSep02 = new System.Windows.Forms.ToolStripSeparator();
+      this.Mnu_DebugSep03 = new System.Windows.Forms.ToolStripSeparator();
       this.Mnu_ProcessorSep01 = new System.Windows.Forms.ToolStripSeparator();
       this.Mnu_ProcessorSep02 = new System.Windows.Forms.ToolStripSeparator();
-      this.Mnu_DebufSep04 = new System.Windows.Forms.ToolStripSeparator();
-      this.Mnu_DebufSep05 = new System.Windows.Forms.ToolStripSeparator();
+      this.Mnu_DebugSep04 = new System.Windows.Forms.ToolStripSeparator();
+      this.Mnu_DebugSep05 = new System.Windows.Forms.ToolStripSeparator();
       this.MenuBar = new System.Windows.Forms.MenuStrip();
       this.Mnu_FileGroup = new System.Windows.Forms.ToolStripMenuItem();
       this.Mnu_Load = new System.Windows.Forms.ToolStripMenuItem();
@@ -1099,9 +1099,9 @@ namespace Tiny8051
       this.Mnu_RunToCursor = new System.Windows.Forms.ToolStripMenuItem();
       this.Mnu_Restart = new System.Windows.Forms.ToolStripMenuItem();
       this.Mnu_TrackDebugger = new System.Windows.Forms.ToolStripMenuItem();
-      this.Mnu_DebufSep06 = new System.Windows.Forms.ToolStripSeparator();
+      this.Mnu_DebugSep06 = new System.Windows.Forms.ToolStripSeparator();
       this.Mnu_ToggleBreakpoint = new System.Windows.Forms.ToolStripMenuItem();
-      this.Mnu_DeleteAllBreakpoins = new System.Windows.Forms.ToolStripMenuItem();
+      this.Mnu_DeleteAllBreakpoints = new System.Windows.Forms.ToolStripMenuItem();
       this.Mnu_ProcessorGroup = new System.Windows.Forms.ToolStripMenuItem();
       this.Mnu_MemoryReset = new System.Windows.Forms.ToolStripMenuItem();
       this.Mnu_Frequency = new System.Windows.Forms.ToolStripMenuItem();
@@ -1123,26 +1123,26 @@ namespace Tiny8051
       this.Dlg_OpenFile = new System.Windows.Forms.OpenFileDialog();
       this.ToolBarContainer = new System.Windows.Forms.ToolStripContainer();
       this.ToolBar = new System.Windows.Forms.ToolStrip();
-      this.toolStripButton8 = new System.Windows.Forms.ToolStripButton();
-      this.toolStripButton3 = new System.Windows.Forms.ToolStripButton();
-      this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
-      this.toolStripButton2 = new System.Windows.Forms.ToolStripButton();
-      this.toolStripButton7 = new System.Windows.Forms.ToolStripButton();
-      this.toolStripButton11 = new System.Windows.Forms.ToolStripButton();
-      this.toolStripButton4 = new System.Windows.Forms.ToolStripButton();
-      this.toolStripButton5 = new System.Windows.Forms.ToolStripButton();
-      this.toolStripButton6 = new System.Windows.Forms.ToolStripButton();
-      this.toolStripButton12 = new System.Windows.Forms.ToolStripButton();
-      this.toolStripButton9 = new System.Windows.Forms.ToolStripButton();
-      this.toolStripButton10 = new System.Windows.Forms.ToolStripButton();
+      this.Btn_Load = new System.Windows.Forms.ToolStripButton();
+      this.Btn_StartWithoutDebugging = new System.Windows.Forms.ToolStripButton();
+      this.Btn_StartDebugging = new System.Windows.Forms.ToolStripButton();
+      this.Btn_Stop = new System.Windows.Forms.ToolStripButton();
+      this.Btn_Restart = new System.Windows.Forms.ToolStripButton();
+      this.Btn_ShowNextStatement = new System.Windows.Forms.ToolStripButton();
+      this.Btn_StepInto = new System.Windows.Forms.ToolStripButton();
+      this.Btn_StepOver = new System.Windows.Forms.ToolStripButton();
+      this.Btn_RunToCursor = new System.Windows.Forms.ToolStripButton();
+      this.Btn_StepOut = new System.Windows.Forms.ToolStripButton();
+      this.Btn_ToggleBreakpoint = new System.Windows.Forms.ToolStripButton();
+      this.Btn_DeleteAllBreakpoints = new System.Windows.Forms.ToolStripButton();
       this.Mnu_ViewSep01 = new System.Windows.Forms.ToolStripSeparator();
       this.Mnu_ViewSep02 = new System.Windows.Forms.ToolStripSeparator();
       this.Mnu_ViewSep03 = new System.Windows.Forms.ToolStripSeparator();
-      this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-      this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-      this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
-      this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
-      this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
+      this.ToolBarSep02 = new System.Windows.Forms.ToolStripSeparator();
+      this.ToolBarSep03 = new System.Windows.Forms.ToolStripSeparator();
+      this.ToolBarSep01 = new System.Windows.Forms.ToolStripSeparator();
+      this.ToolBarSep04 = new System.Windows.Forms.ToolStripSeparator();
+      this.Mnu_ViewSep04 = new System.Windows.Forms.ToolStripSeparator();
       this.MenuBar.SuspendLayout();
       this.StatusBar.SuspendLayout();
       this.ToolBarContainer.TopToolStripPanel.SuspendLayout();
@@ -1155,20 +1155,20 @@ namespace Tiny8051
       this.Mnu_FileSep01.Name = "Mnu_FileSep01";
       this.Mnu_FileSep01.Size = new System.Drawing.Size(146, 6);
       // 
-      // Mnu_DebufSep01
+      // Mnu_DebugSep01
       // 
-      this.Mnu_DebufSep01.Name = "Mnu_DebufSep01";
-      this.Mnu_DebufSep01.Size = new System.Drawing.Size(264, 6);
+      this.Mnu_DebugSep01.Name = "Mnu_DebugSep01";
+      this.Mnu_DebugSep01.Size = new System.Drawing.Size(264, 6);
       // 
-      // Mnu_DebufSep02
+      // Mnu_DebugSep02
       // 
-      this.Mnu_DebufSep02.Name = "Mnu_DebufSep02";
-      this.Mnu_DebufSep02.Size = new System.Drawing.Size(264, 6);
+      this.Mnu_DebugSep02.Name = "Mnu_DebugSep02";
+      this.Mnu_DebugSep02.Size = new System.Drawing.Size(264, 6);
       // 
-      // Mnu_DebufSep03
+      // Mnu_DebugSep03
       // 
-      this.Mnu_DebufSep03.Name = "Mnu_DebufSep03";
-      this.Mnu_DebufSep03.Size = new System.Drawing.Size(264, 6);
+      this.Mnu_DebugSep03.Name = "Mnu_DebugSep03";
+      this.Mnu_DebugSep03.Size = new System.Drawing.Size(264, 6);
       // 
       // Mnu_ProcessorSep01
       // 
@@ -1180,15 +1180,15 @@ namespace Tiny8051
       this.Mnu_ProcessorSep02.Name = "Mnu_ProcessorSep02";
       this.Mnu_ProcessorSep02.Size = new System.Drawing.Size(167, 6);
       // 
-      // Mnu_DebufSep04
+      // Mnu_DebugSep04
       // 
-      this.Mnu_DebufSep04.Name = "Mnu_DebufSep04";
-      this.Mnu_DebufSep04.Size = new System.Drawing.Size(264, 6);
+      this.Mnu_DebugSep04.Name = "Mnu_DebugSep04";
+      this.Mnu_DebugSep04.Size = new System.Drawing.Size(264, 6);
       // 
-      // Mnu_DebufSep05
+      // Mnu_DebugSep05
       // 
-      this.Mnu_DebufSep05.Name = "Mnu_DebufSep05";
-      this.Mnu_DebufSep05.Size = new System.Drawing.Size(264, 6);
+      this.Mnu_DebugSep05.Name = "Mnu_DebugSep05";
+      this.Mnu_DebugSep05.Size = new System.Drawing.Size(264, 6);
       // 
       // MenuBar
       // 
@@ -1239,7 +1239,7 @@ namespace Tiny8051
             this.Mnu_ViewSep01,
             this.Mnu_SFRRegisters,
             this.Mnu_BankRegisters,
-            this.toolStripSeparator5,
+            this.Mnu_ViewSep04,
             this.Mnu_ExternalPins,
             this.Mnu_ViewSep02,
             this.Mnu_Memory1,
@@ -1361,21 +1361,21 @@ namespace Tiny8051
       this.Mnu_DebugGroup.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.Mnu_StartDebugging,
             this.Mnu_StartWithoutDebugging,
-            this.Mnu_DebufSep01,
+            this.Mnu_DebugSep01,
             this.Mnu_Stop,
-            this.Mnu_DebufSep02,
+            this.Mnu_DebugSep02,
             this.Mnu_StepInto,
             this.Mnu_StepOver,
             this.Mnu_StepOut,
-            this.Mnu_DebufSep03,
+            this.Mnu_DebugSep03,
             this.Mnu_RunToCursor,
-            this.Mnu_DebufSep04,
+            this.Mnu_DebugSep04,
             this.Mnu_Restart,
-            this.Mnu_DebufSep05,
+            this.Mnu_DebugSep05,
             this.Mnu_TrackDebugger,
-            this.Mnu_DebufSep06,
+            this.Mnu_DebugSep06,
             this.Mnu_ToggleBreakpoint,
-            this.Mnu_DeleteAllBreakpoins});
+            this.Mnu_DeleteAllBreakpoints});
       this.Mnu_DebugGroup.Name = "Mnu_DebugGroup";
       this.Mnu_DebugGroup.Size = new System.Drawing.Size(54, 20);
       this.Mnu_DebugGroup.Text = "&Debug";
@@ -1461,10 +1461,10 @@ namespace Tiny8051
       this.Mnu_TrackDebugger.Size = new System.Drawing.Size(267, 22);
       this.Mnu_TrackDebugger.Text = "&Track Debugger";
       // 
-      // Mnu_DebufSep06
+      // Mnu_DebugSep06
       // 
-      this.Mnu_DebufSep06.Name = "Mnu_DebufSep06";
-      this.Mnu_DebufSep06.Size = new System.Drawing.Size(264, 6);
+      this.Mnu_DebugSep06.Name = "Mnu_DebugSep06";
+      this.Mnu_DebugSep06.Size = new System.Drawing.Size(264, 6);
       // 
       // Mnu_ToggleBreakpoint
       // 
@@ -1475,15 +1475,15 @@ namespace Tiny8051
       this.Mnu_ToggleBreakpoint.Text = "To&ggle Breakpoint";
       this.Mnu_ToggleBreakpoint.Click += new System.EventHandler(this.OnToggleBreakpoint);
       // 
-      // Mnu_DeleteAllBreakpoins
+      // Mnu_DeleteAllBreakpoints
       // 
-      this.Mnu_DeleteAllBreakpoins.Image = global::Tiny8051.Properties.Resources.icon_delete_all_breakpoints;
-      this.Mnu_DeleteAllBreakpoins.Name = "Mnu_DeleteAllBreakpoins";
-      this.Mnu_DeleteAllBreakpoins.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.F9 | System.Windows.Forms.Keys.Shift) 
+      this.Mnu_DeleteAllBreakpoints.Image = global::Tiny8051.Properties.Resources.icon_delete_all_breakpoints;
+      this.Mnu_DeleteAllBreakpoints.Name = "Mnu_DeleteAllBreakpoints";
+      this.Mnu_DeleteAllBreakpoints.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.F9 | System.Windows.Forms.Keys.Shift) 
             | System.Windows.Forms.Keys.Control)));
-      this.Mnu_DeleteAllBreakpoins.Size = new System.Drawing.Size(267, 22);
-      this.Mnu_DeleteAllBreakpoins.Text = "&Delete All Breakpoints";
-      this.Mnu_DeleteAllBreakpoins.Click += new System.EventHandler(this.OnDeleteAllBreakpoints);
+      this.Mnu_DeleteAllBreakpoints.Size = new System.Drawing.Size(267, 22);
+      this.Mnu_DeleteAllBreakpoints.Text = "&Delete All Breakpoints";
+      this.Mnu_DeleteAllBreakpoints.Click += new System.EventHandler(this.OnDeleteAllBreakpoints);
       // 
       // Mnu_ProcessorGroup
       // 
@@ -1675,146 +1675,146 @@ namespace Tiny8051
       this.ToolBar.Dock = System.Windows.Forms.DockStyle.None;
       this.ToolBar.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
       this.ToolBar.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripButton8,
-            this.toolStripSeparator3,
-            this.toolStripButton3,
-            this.toolStripSeparator1,
-            this.toolStripButton1,
-            this.toolStripButton2,
-            this.toolStripButton7,
-            this.toolStripSeparator2,
-            this.toolStripButton11,
-            this.toolStripButton4,
-            this.toolStripButton5,
-            this.toolStripButton6,
-            this.toolStripButton12,
-            this.toolStripSeparator4,
-            this.toolStripButton9,
-            this.toolStripButton10});
+            this.Btn_Load,
+            this.ToolBarSep01,
+            this.Btn_StartWithoutDebugging,
+            this.ToolBarSep02,
+            this.Btn_StartDebugging,
+            this.Btn_Stop,
+            this.Btn_Restart,
+            this.ToolBarSep03,
+            this.Btn_ShowNextStatement,
+            this.Btn_StepInto,
+            this.Btn_StepOver,
+            this.Btn_RunToCursor,
+            this.Btn_StepOut,
+            this.ToolBarSep04,
+            this.Btn_ToggleBreakpoint,
+            this.Btn_DeleteAllBreakpoints});
       this.ToolBar.Location = new System.Drawing.Point(3, 0);
       this.ToolBar.Name = "ToolBar";
       this.ToolBar.Size = new System.Drawing.Size(303, 25);
       this.ToolBar.TabIndex = 0;
       // 
-      // toolStripButton8
+      // Btn_Load
       // 
-      this.toolStripButton8.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.toolStripButton8.Image = global::Tiny8051.Properties.Resources.icon_load;
-      this.toolStripButton8.ImageTransparentColor = System.Drawing.Color.Magenta;
-      this.toolStripButton8.Name = "toolStripButton8";
-      this.toolStripButton8.Size = new System.Drawing.Size(23, 22);
-      this.toolStripButton8.Text = "&Load...";
-      this.toolStripButton8.Click += new System.EventHandler(this.OnLoad);
+      this.Btn_Load.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.Btn_Load.Image = global::Tiny8051.Properties.Resources.icon_load;
+      this.Btn_Load.ImageTransparentColor = System.Drawing.Color.Magenta;
+      this.Btn_Load.Name = "Btn_Load";
+      this.Btn_Load.Size = new System.Drawing.Size(23, 22);
+      this.Btn_Load.Text = "&Load...";
+      this.Btn_Load.Click += new System.EventHandler(this.OnLoad);
       // 
-      // toolStripButton3
+      // Btn_StartWithoutDebugging
       // 
-      this.toolStripButton3.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.toolStripButton3.Image = global::Tiny8051.Properties.Resources.icon_run;
-      this.toolStripButton3.ImageTransparentColor = System.Drawing.Color.Magenta;
-      this.toolStripButton3.Name = "toolStripButton3";
-      this.toolStripButton3.Size = new System.Drawing.Size(23, 22);
-      this.toolStripButton3.Text = "Start Wit&hout Debugging";
-      this.toolStripButton3.Click += new System.EventHandler(this.OnStartWithoutDebugging);
+      this.Btn_StartWithoutDebugging.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.Btn_StartWithoutDebugging.Image = global::Tiny8051.Properties.Resources.icon_run;
+      this.Btn_StartWithoutDebugging.ImageTransparentColor = System.Drawing.Color.Magenta;
+      this.Btn_StartWithoutDebugging.Name = "Btn_StartWithoutDebugging";
+      this.Btn_StartWithoutDebugging.Size = new System.Drawing.Size(23, 22);
+      this.Btn_StartWithoutDebugging.Text = "Start Wit&hout Debugging";
+      this.Btn_StartWithoutDebugging.Click += new System.EventHandler(this.OnStartWithoutDebugging);
       // 
-      // toolStripButton1
+      // Btn_StartDebugging
       // 
-      this.toolStripButton1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.toolStripButton1.Image = global::Tiny8051.Properties.Resources.icon_start;
-      this.toolStripButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
-      this.toolStripButton1.Name = "toolStripButton1";
-      this.toolStripButton1.Size = new System.Drawing.Size(23, 22);
-      this.toolStripButton1.Text = "&Start Debugging";
-      this.toolStripButton1.Click += new System.EventHandler(this.OnStartWithDebugging);
+      this.Btn_StartDebugging.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.Btn_StartDebugging.Image = global::Tiny8051.Properties.Resources.icon_start;
+      this.Btn_StartDebugging.ImageTransparentColor = System.Drawing.Color.Magenta;
+      this.Btn_StartDebugging.Name = "Btn_StartDebugging";
+      this.Btn_StartDebugging.Size = new System.Drawing.Size(23, 22);
+      this.Btn_StartDebugging.Text = "&Start Debugging";
+      this.Btn_StartDebugging.Click += new System.EventHandler(this.OnStartWithDebugging);
       // 
-      // toolStripButton2
+      // Btn_Stop
       // 
-      this.toolStripButton2.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.toolStripButton2.Image = global::Tiny8051.Properties.Resources.icon_stop;
-      this.toolStripButton2.ImageTransparentColor = System.Drawing.Color.Magenta;
-      this.toolStripButton2.Name = "toolStripButton2";
-      this.toolStripButton2.Size = new System.Drawing.Size(23, 22);
-      this.toolStripButton2.Text = "S&top";
-      this.toolStripButton2.Click += new System.EventHandler(this.OnStop);
+      this.Btn_Stop.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.Btn_Stop.Image = global::Tiny8051.Properties.Resources.icon_stop;
+      this.Btn_Stop.ImageTransparentColor = System.Drawing.Color.Magenta;
+      this.Btn_Stop.Name = "Btn_Stop";
+      this.Btn_Stop.Size = new System.Drawing.Size(23, 22);
+      this.Btn_Stop.Text = "S&top";
+      this.Btn_Stop.Click += new System.EventHandler(this.OnStop);
       // 
-      // toolStripButton7
+      // Btn_Restart
       // 
-      this.toolStripButton7.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.toolStripButton7.Image = global::Tiny8051.Properties.Resources.icon_restart;
-      this.toolStripButton7.ImageTransparentColor = System.Drawing.Color.Magenta;
-      this.toolStripButton7.Name = "toolStripButton7";
-      this.toolStripButton7.Size = new System.Drawing.Size(23, 22);
-      this.toolStripButton7.Text = "&Restart";
-      this.toolStripButton7.Click += new System.EventHandler(this.OnRestart);
+      this.Btn_Restart.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.Btn_Restart.Image = global::Tiny8051.Properties.Resources.icon_restart;
+      this.Btn_Restart.ImageTransparentColor = System.Drawing.Color.Magenta;
+      this.Btn_Restart.Name = "Btn_Restart";
+      this.Btn_Restart.Size = new System.Drawing.Size(23, 22);
+      this.Btn_Restart.Text = "&Restart";
+      this.Btn_Restart.Click += new System.EventHandler(this.OnRestart);
       // 
-      // toolStripButton11
+      // Btn_ShowNextStatement
       // 
-      this.toolStripButton11.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.toolStripButton11.Image = global::Tiny8051.Properties.Resources.icon_show_point;
-      this.toolStripButton11.ImageTransparentColor = System.Drawing.Color.Magenta;
-      this.toolStripButton11.Name = "toolStripButton11";
-      this.toolStripButton11.Size = new System.Drawing.Size(23, 22);
-      this.toolStripButton11.Text = "Show &Next Statement";
-      this.toolStripButton11.Click += new System.EventHandler(this.OnShowNextStatement);
+      this.Btn_ShowNextStatement.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.Btn_ShowNextStatement.Image = global::Tiny8051.Properties.Resources.icon_show_point;
+      this.Btn_ShowNextStatement.ImageTransparentColor = System.Drawing.Color.Magenta;
+      this.Btn_ShowNextStatement.Name = "Btn_ShowNextStatement";
+      this.Btn_ShowNextStatement.Size = new System.Drawing.Size(23, 22);
+      this.Btn_ShowNextStatement.Text = "Show &Next Statement";
+      this.Btn_ShowNextStatement.Click += new System.EventHandler(this.OnShowNextStatement);
       // 
-      // toolStripButton4
+      // Btn_StepInto
       // 
-      this.toolStripButton4.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.toolStripButton4.Image = global::Tiny8051.Properties.Resources.icon_step_into;
-      this.toolStripButton4.ImageTransparentColor = System.Drawing.Color.Magenta;
-      this.toolStripButton4.Name = "toolStripButton4";
-      this.toolStripButton4.Size = new System.Drawing.Size(23, 22);
-      this.toolStripButton4.Text = "Step &Into";
-      this.toolStripButton4.Click += new System.EventHandler(this.OnStepInto);
+      this.Btn_StepInto.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.Btn_StepInto.Image = global::Tiny8051.Properties.Resources.icon_step_into;
+      this.Btn_StepInto.ImageTransparentColor = System.Drawing.Color.Magenta;
+      this.Btn_StepInto.Name = "Btn_StepInto";
+      this.Btn_StepInto.Size = new System.Drawing.Size(23, 22);
+      this.Btn_StepInto.Text = "Step &Into";
+      this.Btn_StepInto.Click += new System.EventHandler(this.OnStepInto);
       // 
-      // toolStripButton5
+      // Btn_StepOver
       // 
-      this.toolStripButton5.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.toolStripButton5.Image = global::Tiny8051.Properties.Resources.icon_step_over;
-      this.toolStripButton5.ImageTransparentColor = System.Drawing.Color.Magenta;
-      this.toolStripButton5.Name = "toolStripButton5";
-      this.toolStripButton5.Size = new System.Drawing.Size(23, 22);
-      this.toolStripButton5.Text = "Step &Over";
-      this.toolStripButton5.Click += new System.EventHandler(this.OnStepOver);
+      this.Btn_StepOver.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.Btn_StepOver.Image = global::Tiny8051.Properties.Resources.icon_step_over;
+      this.Btn_StepOver.ImageTransparentColor = System.Drawing.Color.Magenta;
+      this.Btn_StepOver.Name = "Btn_StepOver";
+      this.Btn_StepOver.Size = new System.Drawing.Size(23, 22);
+      this.Btn_StepOver.Text = "Step &Over";
+      this.Btn_StepOver.Click += new System.EventHandler(this.OnStepOver);
       // 
-      // toolStripButton6
+      // Btn_RunToCursor
       // 
-      this.toolStripButton6.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.toolStripButton6.Image = global::Tiny8051.Properties.Resources.icon_run_to_cursor;
-      this.toolStripButton6.ImageTransparentColor = System.Drawing.Color.Magenta;
-      this.toolStripButton6.Name = "toolStripButton6";
-      this.toolStripButton6.Size = new System.Drawing.Size(23, 22);
-      this.toolStripButton6.Text = "Run To &Cursor";
-      this.toolStripButton6.Click += new System.EventHandler(this.OnRunToCursor);
+      this.Btn_RunToCursor.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.Btn_RunToCursor.Image = global::Tiny8051.Properties.Resources.icon_run_to_cursor;
+      this.Btn_RunToCursor.ImageTransparentColor = System.Drawing.Color.Magenta;
+      this.Btn_RunToCursor.Name = "Btn_RunToCursor";
+      this.Btn_RunToCursor.Size = new System.Drawing.Size(23, 22);
+      this.Btn_RunToCursor.Text = "Run To &Cursor";
+      this.Btn_RunToCursor.Click += new System.EventHandler(this.OnRunToCursor);
       // 
-      // toolStripButton12
+      // Btn_StepOut
       // 
-      this.toolStripButton12.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.toolStripButton12.Image = global::Tiny8051.Properties.Resources.icon_step_out;
-      this.toolStripButton12.ImageTransparentColor = System.Drawing.Color.Magenta;
-      this.toolStripButton12.Name = "toolStripButton12";
-      this.toolStripButton12.Size = new System.Drawing.Size(23, 22);
-      this.toolStripButton12.Text = "Step Ou&t";
-      this.toolStripButton12.Click += new System.EventHandler(this.OnStepOut);
+      this.Btn_StepOut.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.Btn_StepOut.Image = global::Tiny8051.Properties.Resources.icon_step_out;
+      this.Btn_StepOut.ImageTransparentColor = System.Drawing.Color.Magenta;
+      this.Btn_StepOut.Name = "Btn_StepOut";
+      this.Btn_StepOut.Size = new System.Drawing.Size(23, 22);
+      this.Btn_StepOut.Text = "Step Ou&t";
+      this.Btn_StepOut.Click += new System.EventHandler(this.OnStepOut);
       // 
-      // toolStripButton9
+      // Btn_ToggleBreakpoint
       // 
-      this.toolStripButton9.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.toolStripButton9.Image = global::Tiny8051.Properties.Resources.icon_hand_breakpoint;
-      this.toolStripButton9.ImageTransparentColor = System.Drawing.Color.Magenta;
-      this.toolStripButton9.Name = "toolStripButton9";
-      this.toolStripButton9.Size = new System.Drawing.Size(23, 22);
-      this.toolStripButton9.Text = "To&ggle Breakpoint";
-      this.toolStripButton9.Click += new System.EventHandler(this.OnToggleBreakpoint);
+      this.Btn_ToggleBreakpoint.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.Btn_ToggleBreakpoint.Image = global::Tiny8051.Properties.Resources.icon_hand_breakpoint;
+      this.Btn_ToggleBreakpoint.ImageTransparentColor = System.Drawing.Color.Magenta;
+      this.Btn_ToggleBreakpoint.Name = "Btn_ToggleBreakpoint";
+      this.Btn_ToggleBreakpoint.Size = new System.Drawing.Size(23, 22);
+      this.Btn_ToggleBreakpoint.Text = "To&ggle Breakpoint";
+      this.Btn_ToggleBreakpoint.Click += new System.EventHandler(this.OnToggleBreakpoint);
       // 
-      // toolStripButton10
+      // Btn_DeleteAllBreakpoints
       // 
-      this.toolStripButton10.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.toolStripButton10.Image = global::Tiny8051.Properties.Resources.icon_delete_all_breakpoints;
-      this.toolStripButton10.ImageTransparentColor = System.Drawing.Color.Magenta;
-      this.toolStripButton10.Name = "toolStripButton10";
-      this.toolStripButton10.Size = new System.Drawing.Size(23, 22);
-      this.toolStripButton10.Text = "&Delete All Breakpoints";
-      this.toolStripButton10.Click += new System.EventHandler(this.OnDeleteAllBreakpoints);
+      this.Btn_DeleteAllBreakpoints.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.Btn_DeleteAllBreakpoints.Image = global::Tiny8051.Properties.Resources.icon_delete_all_breakpoints;
+      this.Btn_DeleteAllBreakpoints.ImageTransparentColor = System.Drawing.Color.Magenta;
+      this.Btn_DeleteAllBreakpoints.Name = "Btn_DeleteAllBreakpoints";
+      this.Btn_DeleteAllBreakpoints.Size = new System.Drawing.Size(23, 22);
+      this.Btn_DeleteAllBreakpoints.Text = "&Delete All Breakpoints";
+      this.Btn_DeleteAllBreakpoints.Click += new System.EventHandler(this.OnDeleteAllBreakpoints);
       // 
       // Mnu_ViewSep01
       // 
@@ -1831,30 +1831,30 @@ namespace Tiny8051
       this.Mnu_ViewSep03.Name = "Mnu_ViewSep03";
       this.Mnu_ViewSep03.Size = new System.Drawing.Size(268, 6);
       // 
-      // toolStripSeparator1
+      // ToolBarSep02
       // 
-      this.toolStripSeparator1.Name = "toolStripSeparator1";
-      this.toolStripSeparator1.Size = new System.Drawing.Size(6, 25);
+      this.ToolBarSep02.Name = "ToolBarSep02";
+      this.ToolBarSep02.Size = new System.Drawing.Size(6, 25);
       // 
-      // toolStripSeparator2
+      // ToolBarSep03
       // 
-      this.toolStripSeparator2.Name = "toolStripSeparator2";
-      this.toolStripSeparator2.Size = new System.Drawing.Size(6, 25);
+      this.ToolBarSep03.Name = "ToolBarSep03";
+      this.ToolBarSep03.Size = new System.Drawing.Size(6, 25);
       // 
-      // toolStripSeparator3
+      // ToolBarSep01
       // 
-      this.toolStripSeparator3.Name = "toolStripSeparator3";
-      this.toolStripSeparator3.Size = new System.Drawing.Size(6, 25);
+      this.ToolBarSep01.Name = "ToolBarSep01";
+      this.ToolBarSep01.Size = new System.Drawing.Size(6, 25);
       // 
-      // toolStripSeparator4
+      // ToolBarSep04
       // 
-      this.toolStripSeparator4.Name = "toolStripSeparator4";
-      this.toolStripSeparator4.Size = new System.Drawing.Size(6, 25);
+      this.ToolBarSep04.Name = "ToolBarSep04";
+      this.ToolBarSep04.Size = new System.Drawing.Size(6, 25);
       // 
-      // toolStripSeparator5
+      // Mnu_ViewSep04
       // 
-      this.toolStripSeparator5.Name = "toolStripSeparator5";
-      this.toolStripSeparator5.Size = new System.Drawing.Size(268, 6);
+      this.Mnu_ViewSep04.Name = "Mnu_ViewSep04";
+      this.Mnu_ViewSep04.Size = new System.Drawing.Size(268, 6);
       // 
       // Main
       // 
@@ -1870,12 +1870,12 @@ namespace Tiny8051
       this.Name = "Main";
       this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
       this.Text = "Tiny 8051 Microcontroller Simulator";
-      this.Deactivate += new System.EventHandler(this.OnEnter);
-      this.ResizeBegin += new System.EventHandler(this.OnEnter);
-      this.Activated += new System.EventHandler(this.OnLeave);
+      this.Deactivate += new System.EventHandler(this.OnSuspendDebugger);
+      this.ResizeBegin += new System.EventHandler(this.OnSuspendDebugger);
+      this.Activated += new System.EventHandler(this.OnResumeDebugger);
       this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.OnClosed);
       this.Paint += new System.Windows.Forms.PaintEventHandler(this.OnPaint);
-      this.ResizeEnd += new System.EventHandler(this.OnLeave);
+      this.ResizeEnd += new System.EventHandler(this.OnResumeDebugger);
       this.MenuBar.ResumeLayout(false);
       this.MenuBar.PerformLayout();
       this.StatusBar.ResumeLayout(false);

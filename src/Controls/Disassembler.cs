@@ -12,7 +12,7 @@ namespace Tiny8051.Controls
     [ToolboxBitmap(typeof(Disassembler))]
     public class Disassembler : UserControl
     {
-        #region Public Temporaries
+        #region Public Types
 
         public class Row
         {
@@ -389,16 +389,16 @@ namespace Tiny8051.Controls
                         }
 
                         string argument = arg.Name;
-                        Brush brush1;
+                        Brush argument_brush;
 
                         switch (arg.AdressingType)
                         {
                         case AdressingType.BitAddressing:
-                            brush1 = bit_brush;
+                            argument_brush = bit_brush;
                             break;
 
                         case AdressingType.DirectAddressing:
-                            brush1 = direct_brush;
+                            argument_brush = direct_brush;
                             break;
 
                         case AdressingType.ImmediateAddressing:
@@ -406,29 +406,29 @@ namespace Tiny8051.Controls
                             // so it is coloured like a relative operand.
                             if ((row.Description.Flags & OpcodeFlags.TransferMask) != 0)
                             {
-                                brush1 = relative_brush;
+                                argument_brush = relative_brush;
                             }
                             else
                             {
-                                brush1 = immediate_brush;
+                                argument_brush = immediate_brush;
                             }
 
                             break;
 
                         case AdressingType.IndirectAddressing:
-                            brush1 = indirect_brush;
+                            argument_brush = indirect_brush;
                             break;
 
                         case AdressingType.RelativeAddressing:
-                            brush1 = relative_brush;
+                            argument_brush = relative_brush;
                             break;
 
                         default:
-                            brush1 = mnemonic_brush;
+                            argument_brush = mnemonic_brush;
                             break;
                         }
 
-                        fsd.Add(argument, brush1);
+                        fsd.Add(argument, argument_brush);
                     }
                     
                     fsd.Draw(g, row_text_font, text_x, text_y + char_y);
@@ -657,7 +657,7 @@ namespace Tiny8051.Controls
                 return;
             }
 
-            ushort address = GetAddresAfterScroll(m_rows[0].Address, offset);
+            ushort address = GetAddressAfterScroll(m_rows[0].Address, offset);
 
             for (int i = 0; i < m_rows.Length; ++i)
             {
@@ -674,7 +674,7 @@ namespace Tiny8051.Controls
         /// instruction length minus one, so (size &amp; 3) + 1 gives 1 to 4 bytes. For example, an
         /// entry whose low bits are 2 advances the address by 3.
         /// </summary>
-        private ushort GetAddresAfterScroll(ushort address, int offset)
+        private ushort GetAddressAfterScroll(ushort address, int offset)
         {
             if (offset == 0)
             {
@@ -840,7 +840,7 @@ namespace Tiny8051.Controls
 
             if (m_selected_row >= 0)
             {
-                address = GetAddresAfterScroll(address, -m_selected_row);
+                address = GetAddressAfterScroll(address, -m_selected_row);
             }
 
             for (int i = 0; i < m_rows.Length; ++i)
@@ -899,9 +899,9 @@ namespace Tiny8051.Controls
             this.components = new System.ComponentModel.Container();
             this.CtxMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.runToCursorToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripSeparator();
+            this.CtxMenuSep01 = new System.Windows.Forms.ToolStripSeparator();
             this.showNextStatementToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripSeparator();
+            this.CtxMenuSep02 = new System.Windows.Forms.ToolStripSeparator();
             this.toggleBreakpointToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.deleteAllBreakpointsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.CtxMenu.SuspendLayout();
@@ -909,9 +909,9 @@ namespace Tiny8051.Controls
             // CtxMenu
             this.CtxMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.showNextStatementToolStripMenuItem,
-            this.toolStripMenuItem1,
+            this.CtxMenuSep01,
             this.runToCursorToolStripMenuItem,
-            this.toolStripMenuItem2,
+            this.CtxMenuSep02,
             this.toggleBreakpointToolStripMenuItem,
             this.deleteAllBreakpointsToolStripMenuItem});
             this.CtxMenu.Name = "CtxMenu";
@@ -922,18 +922,18 @@ namespace Tiny8051.Controls
             this.runToCursorToolStripMenuItem.Size = new System.Drawing.Size(187, 22);
             this.runToCursorToolStripMenuItem.Text = "&Run To Cursor";
             this.runToCursorToolStripMenuItem.Click += new System.EventHandler(this.OnRunToCursor);
-            // toolStripMenuItem1
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(184, 6);
+            // CtxMenuSep01
+            this.CtxMenuSep01.Name = "CtxMenuSep01";
+            this.CtxMenuSep01.Size = new System.Drawing.Size(184, 6);
             // showNextStatementToolStripMenuItem
             this.showNextStatementToolStripMenuItem.Image = global::Tiny8051.Properties.Resources.icon_show_point;
             this.showNextStatementToolStripMenuItem.Name = "showNextStatementToolStripMenuItem";
             this.showNextStatementToolStripMenuItem.Size = new System.Drawing.Size(187, 22);
             this.showNextStatementToolStripMenuItem.Text = "Show &Next Statement";
             this.showNextStatementToolStripMenuItem.Click += new System.EventHandler(this.OnShowNextStatement);
-            // toolStripMenuItem2
-            this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-            this.toolStripMenuItem2.Size = new System.Drawing.Size(184, 6);
+            // CtxMenuSep02
+            this.CtxMenuSep02.Name = "CtxMenuSep02";
+            this.CtxMenuSep02.Size = new System.Drawing.Size(184, 6);
             // toggleBreakpointToolStripMenuItem
             this.toggleBreakpointToolStripMenuItem.Image = global::Tiny8051.Properties.Resources.icon_hand_breakpoint;
             this.toggleBreakpointToolStripMenuItem.Name = "toggleBreakpointToolStripMenuItem";
@@ -961,9 +961,9 @@ namespace Tiny8051.Controls
         private ContextMenuStrip CtxMenu;
         private ToolStripMenuItem toggleBreakpointToolStripMenuItem;
         private ToolStripMenuItem runToCursorToolStripMenuItem;
-        private ToolStripSeparator toolStripMenuItem1;
+        private ToolStripSeparator CtxMenuSep01;
         private ToolStripMenuItem deleteAllBreakpointsToolStripMenuItem;
         private ToolStripMenuItem showNextStatementToolStripMenuItem;
-        private ToolStripSeparator toolStripMenuItem2;
+        private ToolStripSeparator CtxMenuSep02;
     }
 }

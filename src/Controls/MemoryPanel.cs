@@ -265,7 +265,7 @@ namespace Tiny8051.Controls
                 Brush data_brush = new SolidBrush(Color.DarkGreen);
                 Brush ascii_brush = new SolidBrush(Color.DarkBlue);
                 // Centers the text vertically inside an 18-pixel row.
-                float text_margine = (row_height - Font.GetHeight()) / 2;
+                float text_margin = (row_height - Font.GetHeight()) / 2;
                 float left = Margin.Left;
                 float top = Margin.Top;
                 // Draw column caption : Address, Data, and Ascii
@@ -273,16 +273,16 @@ namespace Tiny8051.Controls
                 {
                     Brush header_brush = new SolidBrush(ForeColor);
                     Font header_font = new Font("Microsoft Sans Serif", 8.25f);
-                    float footer_text_margine = (16 - header_font.GetHeight()) / 2;
+                    float header_text_margin = (16 - header_font.GetHeight()) / 2;
 
                     e.Graphics.DrawString("Address", header_font, header_brush,
-                                          left, top + footer_text_margine);
+                                          left, top + header_text_margin);
                     left += parent.m_address_field_width;
                     e.Graphics.DrawString("Memory", header_font, header_brush,
-                                          left, top + footer_text_margine);
+                                          left, top + header_text_margin);
                     left += parent.m_memory_field_width;
                     e.Graphics.DrawString("ASCII", header_font, header_brush,
-                                          left, top + footer_text_margine);
+                                          left, top + header_text_margin);
                     header_brush.Dispose();
                     header_font.Dispose();
                 }
@@ -307,7 +307,7 @@ namespace Tiny8051.Controls
                     left = Margin.Left;
                     // Addrss
                     String item = i.ToString("X4");
-                    e.Graphics.DrawString(item, Font, address_brush, left, top + text_margine);
+                    e.Graphics.DrawString(item, Font, address_brush, left, top + text_margin);
                     left += parent.m_address_field_width;
                     // Hex Data
                     item = "";
@@ -319,7 +319,7 @@ namespace Tiny8051.Controls
                         if (j < 7)
                             item += " ";
                     }
-                    e.Graphics.DrawString(item, Font, data_brush, left, top + text_margine);
+                    e.Graphics.DrawString(item, Font, data_brush, left, top + text_margin);
                     left += parent.m_memory_field_width;
                     // Ascii Data
                     item = "";
@@ -334,7 +334,7 @@ namespace Tiny8051.Controls
                         else
                             item += "·";
                     }
-                    e.Graphics.DrawString(item, Font, ascii_brush, left, top + text_margine);
+                    e.Graphics.DrawString(item, Font, ascii_brush, left, top + text_margin);
 
                     top += row_height;
                 }

@@ -12,7 +12,7 @@ namespace Tiny8051.Dialogs
         /// <summary>
         /// FreqBox shows the stored frequency times this factor. Index 0 uses 1.
         /// </summary>
-        private decimal m_multipler = 1;
+        private decimal m_multiplier = 1;
 
 		public FrequencyDialog()
 		{
@@ -35,12 +35,12 @@ namespace Tiny8051.Dialogs
         {
             get
             {
-                return (FreqBox.Value / m_multipler);
+                return (FreqBox.Value / m_multiplier);
             }
             set 
             {
-                Label_CurrentValue.Text = (value * m_multipler).ToString("0.##") + " Hz";
-                FreqBox.Value = (value * m_multipler);
+                Label_CurrentValue.Text = (value * m_multiplier).ToString("0.##") + " Hz";
+                FreqBox.Value = (value * m_multiplier);
             }
         }
 
@@ -63,9 +63,9 @@ namespace Tiny8051.Dialogs
             Decimal current_freq = Frequency;
 
             if (SrcType.SelectedIndex == 0) {
-                m_multipler = 1;
+                m_multiplier = 1;
             } else {
-                m_multipler = new decimal(-1051372203, -2060599246, 45175090, false, 28);
+                m_multiplier = new decimal(-1051372203, -2060599246, 45175090, false, 28);
             }
 
             Frequency = current_freq;

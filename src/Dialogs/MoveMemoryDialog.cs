@@ -59,16 +59,16 @@ namespace Tiny8051.Dialogs
             {
                 // Yes copies only the part that fits, No keeps the dialog open for editing, Cancel
                 // closes it with nothing copied.
-                DialogResult c = MessageBox.Show(
+                DialogResult answer = MessageBox.Show(
                     "Out of range! Ignore invalid regions?",
                     "Move Memory", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
-                if (c == DialogResult.Cancel)
+                if (answer == DialogResult.Cancel)
                 {
                     this.DialogResult = DialogResult.Cancel;
                     this.Close();
                     return;
                 }
-                if (c == DialogResult.No)
+                if (answer == DialogResult.No)
                 {
                     return;
                 }
@@ -76,14 +76,14 @@ namespace Tiny8051.Dialogs
             this.DialogResult = DialogResult.OK;
             // Count is clipped to whichever range ends first, e.g. source Size 0x100, address
             // 0xF0, size 0x20 gives 0x10 bytes.
-            int num = Math.Min(
+            int count = Math.Min(
                 ((long)this.m_src_address + this.m_size) >= this.m_src_memory.Size ? (this.m_src_memory.Size - this.m_src_address) : this.m_size,
                 ((long)this.m_dest_address + this.m_size) >= this.m_dest_memory.Size ? (this.m_dest_memory.Size - this.m_dest_address) : this.m_size);
             // Copies one byte at a time, downward when the destination lies above the source, so
             // within one memory no byte is overwritten before it is read.
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < count; i++)
             {
-                int j = (this.m_dest_address > this.m_src_address) ? num - 1 - i : i;
+                int j = (this.m_dest_address > this.m_src_address) ? count - 1 - i : i;
                 this.m_dest_memory[this.m_dest_address + j] =
                 this.m_src_memory[this.m_src_address + j];
             }
@@ -176,14 +176,14 @@ namespace Tiny8051.Dialogs
             {
                 // Parsed as base-16; Convert throws on empty text, non-hex characters or values
                 // above uint range, which lands in the catch.
-                uint num = Convert.ToUInt32(this.Edt_SrcAddr.Text, 16);
-                if (num >= this.m_src_memory.Size)
+                uint address = Convert.ToUInt32(this.Edt_SrcAddr.Text, 16);
+                if (address >= this.m_src_memory.Size)
                 {
-                    num = (uint)(this.m_src_memory.Size - 1);
+                    address = (uint)(this.m_src_memory.Size - 1);
                 }
                 // An address is clamped to the last byte rather than rejected, e.g. 0x1234 in a
                 // 0x100-byte memory becomes 0xFF.
-                this.m_src_address = (int)num;
+                this.m_src_address = (int)address;
             }
             catch
             {
@@ -196,12 +196,12 @@ namespace Tiny8051.Dialogs
         {
             try
             {
-                uint num = Convert.ToUInt32(this.Edt_DestAddr.Text, 16);
-                if (num >= this.m_dest_memory.Size)
+                uint address = Convert.ToUInt32(this.Edt_DestAddr.Text, 16);
+                if (address >= this.m_dest_memory.Size)
                 {
-                    num = (uint)(this.m_dest_memory.Size - 1);
+                    address = (uint)(this.m_dest_memory.Size - 1);
                 }
-                this.m_dest_address = (int)num;
+                this.m_dest_address = (int)address;
             }
             catch
             {
@@ -217,8 +217,8 @@ namespace Tiny8051.Dialogs
         {
             try
             {
-                uint num = Convert.ToUInt32(this.Edt_Size.Text, 16);
-                this.m_size = (int)Math.Min(num, (uint)int.MaxValue);
+                uint size = Convert.ToUInt32(this.Edt_Size.Text, 16);
+                this.m_size = (int)Math.Min(size, (uint)int.MaxValue);
             }
             catch
             {
@@ -238,13 +238,13 @@ namespace Tiny8051.Dialogs
 
         private void InitializeComponent()
         {
-            ComponentResourceManager manager = new ComponentResourceManager(typeof(MoveMemoryDialog));
-            GroupBox box = new GroupBox();
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(MoveMemoryDialog));
+            GroupBox groupBox1 = new GroupBox();
             this.label2 = new Label();
             this.label1 = new Label();
             this.Cmb_Dest = new ComboBox();
             this.Cmb_Src = new ComboBox();
-            GroupBox box2 = new GroupBox();
+            GroupBox groupBox2 = new GroupBox();
             this.label5 = new Label();
             this.label4 = new Label();
             Label label3 = new Label();
@@ -255,19 +255,19 @@ namespace Tiny8051.Dialogs
             this.Btn_Cancel = new Button();
             this.Bar_Dest = new DisplayBar();
             this.Bar_Src = new DisplayBar();
-            box.SuspendLayout();
-            box2.SuspendLayout();
+            groupBox1.SuspendLayout();
+            groupBox2.SuspendLayout();
             base.SuspendLayout();
-            box.Controls.Add(this.label2);
-            box.Controls.Add(this.label1);
-            box.Controls.Add(this.Cmb_Dest);
-            box.Controls.Add(this.Cmb_Src);
-            box.Location = new Point(12, 12);
-            box.Name = "groupBox1";
-            box.Size = new Size(0x126, 0x49);
-            box.TabIndex = 6;
-            box.TabStop = false;
-            box.Text = "Location";
+            groupBox1.Controls.Add(this.label2);
+            groupBox1.Controls.Add(this.label1);
+            groupBox1.Controls.Add(this.Cmb_Dest);
+            groupBox1.Controls.Add(this.Cmb_Src);
+            groupBox1.Location = new Point(12, 12);
+            groupBox1.Name = "groupBox1";
+            groupBox1.Size = new Size(0x126, 0x49);
+            groupBox1.TabIndex = 6;
+            groupBox1.TabStop = false;
+            groupBox1.Text = "Location";
             this.label2.AutoSize = true;
             this.label2.Location = new Point(6, 0x31);
             this.label2.Name = "label2";
@@ -298,18 +298,18 @@ namespace Tiny8051.Dialogs
             this.Cmb_Src.TabIndex = 0;
             this.Cmb_Src.SelectedIndexChanged += new EventHandler(this.OnSelectSrcMemory);
             this.Cmb_Src.Click += new EventHandler(this.OnSelectSrcMemory);
-            box2.Controls.Add(this.label5);
-            box2.Controls.Add(this.label4);
-            box2.Controls.Add(label3);
-            box2.Controls.Add(this.Edt_Size);
-            box2.Controls.Add(this.Edt_DestAddr);
-            box2.Controls.Add(this.Edt_SrcAddr);
-            box2.Location = new Point(12, 0x5b);
-            box2.Name = "groupBox2";
-            box2.Size = new Size(0x126, 0x62);
-            box2.TabIndex = 8;
-            box2.TabStop = false;
-            box2.Text = "Range";
+            groupBox2.Controls.Add(this.label5);
+            groupBox2.Controls.Add(this.label4);
+            groupBox2.Controls.Add(label3);
+            groupBox2.Controls.Add(this.Edt_Size);
+            groupBox2.Controls.Add(this.Edt_DestAddr);
+            groupBox2.Controls.Add(this.Edt_SrcAddr);
+            groupBox2.Location = new Point(12, 0x5b);
+            groupBox2.Name = "groupBox2";
+            groupBox2.Size = new Size(0x126, 0x62);
+            groupBox2.TabIndex = 8;
+            groupBox2.TabStop = false;
+            groupBox2.Text = "Range";
             this.label5.AutoSize = true;
             this.label5.Location = new Point(6, 0x4a);
             this.label5.Name = "label5";
@@ -375,14 +375,14 @@ namespace Tiny8051.Dialogs
             base.AutoScaleMode = AutoScaleMode.Font;
             base.CancelButton = this.Btn_Cancel;
             base.ClientSize = new Size(0x13e, 0x11e);
-            base.Controls.Add(box2);
+            base.Controls.Add(groupBox2);
             base.Controls.Add(this.Bar_Dest);
-            base.Controls.Add(box);
+            base.Controls.Add(groupBox1);
             base.Controls.Add(this.Btn_Cancel);
             base.Controls.Add(this.Btn_Ok);
             base.Controls.Add(this.Bar_Src);
             base.FormBorderStyle = FormBorderStyle.FixedDialog;
-            base.Icon = (Icon)manager.GetObject("$this.Icon");
+            base.Icon = (Icon)resources.GetObject("$this.Icon");
             base.MaximizeBox = false;
             base.MinimizeBox = false;
             base.Name = "MoveMemoryDialog";
@@ -390,10 +390,10 @@ namespace Tiny8051.Dialogs
             base.ShowInTaskbar = false;
             base.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Move Memory";
-            box.ResumeLayout(false);
-            box.PerformLayout();
-            box2.ResumeLayout(false);
-            box2.PerformLayout();
+            groupBox1.ResumeLayout(false);
+            groupBox1.PerformLayout();
+            groupBox2.ResumeLayout(false);
+            groupBox2.PerformLayout();
             base.ResumeLayout(false);
         }
 
@@ -433,9 +433,9 @@ namespace Tiny8051.Dialogs
             {
                 // Highlight and shadow edges are 25% toward white and black, keeping the source
                 // alpha.
-                Color white = Color.FromArgb(color.A, this.InterpolateColors(color, Color.White, 0.25f));
-                Color black = Color.FromArgb(color.A, this.InterpolateColors(color, Color.Black, 0.25f));
-                Color color4 = Color.FromArgb(color.A, (int)(color.R * 0.9), (int)(color.G * 0.9), (int)(color.B * 0.9));
+                Color light_color = Color.FromArgb(color.A, this.InterpolateColors(color, Color.White, 0.25f));
+                Color dark_color = Color.FromArgb(color.A, this.InterpolateColors(color, Color.Black, 0.25f));
+                Color middle_color = Color.FromArgb(color.A, (int)(color.R * 0.9), (int)(color.G * 0.9), (int)(color.B * 0.9));
                 Rectangle rect2;
                 rect2 = new Rectangle();
                 rect2.X = rect.X + 1;
@@ -445,12 +445,12 @@ namespace Tiny8051.Dialogs
                 // Skips the fill when the rectangle is too small for an inner area.
                 if (rect2.Width > 0)
                 {
-                    LinearGradientBrush brush = new LinearGradientBrush(rect2, color, color4, LinearGradientMode.Horizontal);
+                    LinearGradientBrush brush = new LinearGradientBrush(rect2, color, middle_color, LinearGradientMode.Horizontal);
                     g.FillRectangle(brush, rect2);
                     brush.Dispose();
                 }
-                Pen pen = new Pen(white);
-                Pen pen2 = new Pen(black);
+                Pen pen = new Pen(light_color);
+                Pen pen2 = new Pen(dark_color);
                 g.DrawLine(pen, rect.X, rect.Y + (rect.Height - 1), rect.X, rect.Y);
                 g.DrawLine(pen, rect.X + (rect.Width - 1), rect.Y, rect.X, rect.Y);
                 g.DrawLine(pen2, rect.X + (rect.Width - 1), rect.Y + 1, rect.X + (rect.Width - 1), rect.Y + (rect.Height - 1));
@@ -478,13 +478,13 @@ namespace Tiny8051.Dialogs
                 int width = rect.Width - 4;
                 // Start scales by width-2 so a bar starting at 1 still leaves room for its minimum
                 // 4-pixel width.
-                int num2 = (int)(this.m_start * (width - 2));
-                int num3 = (int)(this.m_end * width);
+                int start_pos = (int)(this.m_start * (width - 2));
+                int end_pos = (int)(this.m_end * width);
                 Rectangle rect2;
                 rect2 = new Rectangle();
-                rect2.X = 2 + num2;
+                rect2.X = 2 + start_pos;
                 rect2.Y = rect.Y + 2;
-                rect2.Width = num3 - num2;
+                rect2.Width = end_pos - start_pos;
                 rect2.Height = rect.Height - 4;
                 // Keeps a zero-size range visible as a 4-pixel mark.
                 if (rect2.Width < 4)

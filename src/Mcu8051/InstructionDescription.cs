@@ -59,7 +59,7 @@ namespace Tiny8051.Mcu8051 {
 		}
 
 		// \brief Проверяет, работает-ли данная команда с указанным адресом и областью памяти
-		public bool Affect(UInt16 address, MemoryType memory, Mcu8051 procesor) {
+		public bool Affect(UInt16 address, MemoryType memory, Mcu8051 processor) {
 			// Arguments must be assigned before this call, because the field starts as null. A
 			// match needs both the memory type and the value to be equal.
 			foreach (ArgumentDescription item in m_arguments) {

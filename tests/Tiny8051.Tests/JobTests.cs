@@ -174,7 +174,7 @@ namespace Tiny8051.Tests
                 main.Debugger.ToggleBreakpoint(0x13);
                 Assert.Equal(2, main.Debugger.Breakpoints.Count);
 
-                MenuItem(main, "Mnu_DeleteAllBreakpoins").PerformClick();
+                MenuItem(main, "Mnu_DeleteAllBreakpoints").PerformClick();
                 Assert.Empty(main.Debugger.Breakpoints);
 
                 // Select the third row (rows of 16 below a header of 18), scroll one wheel notch:
