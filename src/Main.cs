@@ -465,7 +465,7 @@ namespace Tiny8051
 
       // Time is derived as one machine cycle per 12 clock periods. Example: at 12 MHz, 1000 cycles
       // take 1000 / 1,000,000 = 0.001 s, which is shown as "1 ms".
-      double time = (double)((decimal)m_processor.Cycles / (m_debugger.Frequency / 12m));
+      double time = (double)(m_processor.Cycles / (m_debugger.Frequency / 12m));
 
       // Below 0.1 ms the time is shown in microseconds and below 0.1 s in milliseconds. This keeps
       // at least one digit before the point with two decimals.
@@ -479,7 +479,7 @@ namespace Tiny8051
       }
       else
       {
-        Stat_Time.Text += (time / 1).ToString("0.##") + " s";
+        Stat_Time.Text += time.ToString("0.##") + " s";
       }
 
 
@@ -494,27 +494,27 @@ namespace Tiny8051
       // "100 kHz".
       if (freq > 100000000)
       {
-        Stat_Frequency.Text += (freq / (decimal)1000000000).ToString("0.##") + " GHz";
+        Stat_Frequency.Text += (freq / 1000000000).ToString("0.##") + " GHz";
       }
       else if (freq > 100000)
       {
-        Stat_Frequency.Text += (freq / (decimal)1000000).ToString("0.##") + " MHz";
+        Stat_Frequency.Text += (freq / 1000000).ToString("0.##") + " MHz";
       }
       else if (freq > 100)
       {
-        Stat_Frequency.Text += (freq / (decimal)1000).ToString("0.##") + " kHz";
+        Stat_Frequency.Text += (freq / 1000).ToString("0.##") + " kHz";
       }
       else if (freq > 0.1m)
       {
-        Stat_Frequency.Text += (freq / (decimal)1).ToString("0.##") + " Hz";
+        Stat_Frequency.Text += freq.ToString("0.##") + " Hz";
       }
       else if (freq > 0.0001m)
       {
-        Stat_Frequency.Text += (freq / (decimal)0.001).ToString("0.##") + " mHz";
+        Stat_Frequency.Text += (freq / 0.001m).ToString("0.##") + " mHz";
       }
       else
       {
-        Stat_Frequency.Text += (freq / (decimal)0.000001).ToString("0.##") + " uHz";
+        Stat_Frequency.Text += (freq / 0.000001m).ToString("0.##") + " uHz";
       }
 
       Stat_Precision.Text = (m_debugger.HighPrecision ? "High " : "Low ") + "precision";

@@ -687,7 +687,7 @@ namespace Tiny8051.Controls
                 {
                     for (int i = 0; i < Math.Abs(offset); i++)
                     {
-                        ushort size = (ushort)Dasm8051.Flags[(int)m_main.Processor.Code[address % (m_main.Processor.Code.Size)]];
+                        ushort size = (ushort)Dasm8051.Flags[m_main.Processor.Code[address % (m_main.Processor.Code.Size)]];
                         address += unchecked((ushort)(1 + (size & 3)));
                     }
 

@@ -91,7 +91,7 @@ namespace Tiny8051.Dialogs
         {
             try
             {
-                uint limit = m_value_type == DataValueType.Data8Bit ? (uint)0xFF : (uint)0xFFFF;   
+                uint limit = m_value_type == DataValueType.Data8Bit ? 0xFFu : 0xFFFFu;   
                 // Accepts hex digits only; text that fails to parse lands in the catch, leaving
                 // m_new_value at its previous value.
                 uint value = Convert.ToUInt32(Edt_New.Text, 16);

@@ -56,10 +56,10 @@ namespace Tiny8051.Dialogs
         /// </summary>
         private void OnSelectMemory(Object sender, EventArgs e)
         {
-            if (CodeRadio.Checked != false) {
+            if (CodeRadio.Checked) {
                 m_memory_type = MemoryType.Code;
                 m_memory_size = 0x10000;
-            } else if (InternalRadio.Checked != false) {
+            } else if (InternalRadio.Checked) {
                 m_memory_type = MemoryType.IData;
                 m_memory_size = 0x100;
             } else {
@@ -96,8 +96,8 @@ namespace Tiny8051.Dialogs
 
             // The bar takes fractions of the memory size. For example, start 0x4000 in 0x10000
             // gives 0.25.
-            Display_Bar.Start = (float)m_start / (float)m_memory_size;
-            Display_Bar.End = (float)m_end / (float)m_memory_size;
+            Display_Bar.Start = (float)m_start / m_memory_size;
+            Display_Bar.End = (float)m_end / m_memory_size;
             Display_Bar.Invalidate();
         }
 

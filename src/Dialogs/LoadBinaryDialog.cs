@@ -61,9 +61,9 @@ namespace Tiny8051.Dialogs
             // bounds.
             if (m_processor != null)
             {
-                if (this.CodeRadio.Checked == true)
+                if (this.CodeRadio.Checked)
                     m_dest_memory = m_processor.Code;
-                else if (this.InternalRadio.Checked == true)
+                else if (this.InternalRadio.Checked)
                     m_dest_memory = m_processor.IData;
                 else
                     m_dest_memory = m_processor.XData;

@@ -43,10 +43,9 @@ namespace Tiny8051.Dialogs
         {
             try
             {
-                // Reads Address only to force parsing; the comparison result is unused, and a
-                // parse failure lands in the catch and keeps the dialog open.
-                if (this.Address == 0)
-                    ;
+                // Reads Address only to force parsing; a parse failure lands in the catch and
+                // keeps the dialog open.
+                _ = this.Address;
             }
             catch
             {
