@@ -160,17 +160,6 @@ namespace Tiny8051
     /// </summary>
     Memory m_memory_4_panel;
 
-    /// <summary>
-    /// Delegate used for showing instruction
-    /// </summary>
-    /// <param name="address">Address to show</param>
-    private delegate void ShowAddress(ushort address);
-
-    /// <summary>
-    /// Delegate used for update status
-    /// </summary>
-    private delegate void UpdateStatusBar();
-
     #endregion // Members
 
     #region Public Properties

@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 
 namespace Tiny8051.Mcu8051
 {
